@@ -1,0 +1,364 @@
+using UnityEngine;
+/// <summary>
+/// Host for city sub-pages: keeps one page instance under itself and sends input to it by type.
+/// </summary>
+public class CreateObjPage : MonoBehaviour {
+	private GameObject currentCreate;
+	private int type;
+	public GameObject chengZhai;
+	public GameObject RecoverPrefab;
+	public GameObject heroPage;
+	public GameObject chouJiang;
+	public GameObject zhenRong;
+	public GameObject zhuangBei;
+	public GameObject shopPage;
+	public GameObject tiejiang;
+	public GameObject dangPu;
+	public GameObject DiscountPrefab;
+	public GameObject songQian;
+	public GameObject dark;
+	public GameObject bg;
+	public GameObject title;
+	public UnityEngine.UI.Text glod;
+	public UnityEngine.UI.Text yuanBao;
+	/// <summary>
+	/// Last opened sub-page; it is handed to the city page so the cursor comes back to that entry.
+	/// </summary>
+	int jinNum=9;
+	void Start () 
+	{
+		
+
+	}
+	public void init(int num)
+	{
+
+		setCurrentCreate(num);
+		bg.SetActive(false);
+		title.SetActive(false);
+		Invoke("bgView",0.3f);
+	}
+	public void bgView()
+	{
+		bg.SetActive(true);
+		title.SetActive(true);
+	}
+	/// <summary>
+	/// Shows the dark overlay at once and swaps the page 0.3s later, hiding the swap behind it.
+	/// </summary>
+	private void setCurrentCreate(int _type)
+	{
+		dark.SetActive(true);
+		type=_type;
+		// Calls the public overload with no parameters, which reads type, so type has to be set
+		// before this point.
+		Invoke("setCurrentCreate",0.3f);
+	}
+	public void setCurrentCreate()
+	{
+		CancelInvoke("setCurrentCreate");
+		if(currentCreate!=null)//销毁上一个界面
+		{
+			Destroy(currentCreate);
+		}
+		// type -1 is the city page; 0 to 9 are sub-pages, and each also records itself in jinNum.
+		switch (type) {
+		case -1:
+			currentCreate=(GameObject)Instantiate(chengZhai);
+			currentCreate.GetComponent<ChengZhaiPage>().currentNum=jinNum;
+			currentCreate.GetComponent<ChengZhaiPage>().setCurrentNum();
+			break;
+		case 0:
+			currentCreate=(GameObject)Instantiate(RecoverPrefab);
+			jinNum=0;
+			break;
+		case 1:
+			currentCreate=(GameObject)Instantiate(heroPage);
+			jinNum=1;
+			break;
+		case 2:
+			currentCreate=(GameObject)Instantiate(zhenRong);
+			jinNum=2;
+			break;
+		case 3:
+			currentCreate=(GameObject)Instantiate(chouJiang);
+			jinNum=3;
+			break;
+		case 4:
+			currentCreate=(GameObject)Instantiate(zhuangBei);
+			jinNum=4;
+			break;
+		case 5:
+			currentCreate=(GameObject)Instantiate(shopPage);
+			jinNum=5;
+			break;
+		case 6:
+			currentCreate=(GameObject)Instantiate(tiejiang);
+			jinNum=6;
+			break;
+		case 7:
+			currentCreate=(GameObject)Instantiate(dangPu);
+			jinNum=7;
+			break;
+		case 8:
+			currentCreate=(GameObject)Instantiate(DiscountPrefab);
+			jinNum=8;
+			break;
+		case 9:
+			currentCreate=(GameObject)Instantiate(songQian);
+			jinNum=9;
+			break;
+		}
+		if(currentCreate!=null)
+		{
+			currentCreate.transform.parent=transform;
+			currentCreate.transform.localScale=Vector3.one;
+			currentCreate.transform.localPosition=Vector3.zero;
+		}
+	}
+	public void addEventdirectionBtn(string str)
+	{
+		// type changes at once, but currentCreate is only replaced 0.3s later, so during that gap
+		// the lookup runs on the old page and GetComponent can return null.
+		switch (type) {
+		case -1:
+			currentCreate.GetComponent<ChengZhaiPage>().addEventdirectionBtn(str);
+			break;
+		case 0:
+			currentCreate.GetComponent<HuiFuPage>().addEventdirectionBtn(str);
+			break;
+		case 1:
+			currentCreate.GetComponent<HeroPage>().addEventdirectionBtn(str);
+			break;
+		case 2:
+			currentCreate.GetComponent<ZhenRongPage>().addEventdirectionBtn(str);
+			break;
+		case 3:
+			currentCreate.GetComponent<ChouJiangPage>().addEventdirectionBtn(str);
+			break;
+		case 4:
+			currentCreate.GetComponent<ZhuangBeiPage>().addEventdirectionBtn(str);
+			break;
+		case 5:
+			currentCreate.GetComponent<ShopPage>().addEventdirectionBtn(str);
+			break;
+		case 6:
+			currentCreate.GetComponent<TieJiangPage>().addEventdirectionBtn(str);
+			break;
+		case 7:
+			currentCreate.GetComponent<DangPuPage>().addEventdirectionBtn(str);
+			break;
+		case 8:
+			currentCreate.GetComponent<YouHuiPage>().addEventdirectionBtn(str);
+			break;
+		case 9:
+			currentCreate.GetComponent<SongYuanBaoPage>().addEventdirectionBtn(str);
+			break;
+		}
+	}
+	public void removedThis()
+	{
+		CancelInvoke("removedThis");
+		if(currentCreate!=null)
+		{
+			Destroy(currentCreate);
+		}
+		gameObject.SetActive(false);
+
+	}
+	
+	
+	/// <summary>
+	/// Sub-pages return their own codes for "go back"; most use -1, but HuiFuPage uses 1 and
+	/// HeroPage uses 2. Any such code returns to the city page (-1).
+	/// </summary>
+	public int addEventEnterBtn()
+	{
+		switch (type) {
+		case -1:
+			int aa=currentCreate.GetComponent<ChengZhaiPage>().addEventEnterBtn();
+			if(aa==-1)
+			{
+				dark.SetActive(true);
+				Invoke("removedThis",0.3f);
+				return -1;
+			}
+			else
+			{
+				// For the city page, any value other than -1 is the index of the sub-page to open.
+				setCurrentCreate(aa);
+			}
+			break;
+		case 0:
+			int w1=currentCreate.GetComponent<HuiFuPage>().addEventEnterBtn();
+			if(w1==1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		case 1:
+			int w2=currentCreate.GetComponent<HeroPage>().addEventEnterBtn();
+			if(w2==2){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+
+		case 2:
+			int w3=currentCreate.GetComponent<ZhenRongPage>().addEventEnterBtn();
+			if(w3==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		case 3:
+			int w4=currentCreate.GetComponent<ChouJiangPage>().addEventEnterBtn();
+			if(w4==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		case 4:
+			int w5=currentCreate.GetComponent<ZhuangBeiPage>().addEventEnterBtn();
+
+			if(w5==-1){
+				setCurrentCreate(-1);
+			}
+			break;
+		case 5:
+			int w6=currentCreate.GetComponent<ShopPage>().addEventEnterBtn();
+			if(w6==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		case 6:
+			int w7=currentCreate.GetComponent<TieJiangPage>().addEventEnterBtn();
+			if(w7==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		case 7:
+			int w8=currentCreate.GetComponent<DangPuPage>().addEventEnterBtn();
+			if(w8==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		case 8:
+			int w9=currentCreate.GetComponent<YouHuiPage>().addEventEnterBtn();
+			if(w9==-1){
+				setCurrentCreate(-1);
+			}
+			if(w9==-2){
+				// -2 from the discount page jumps straight to the shop page.
+				setCurrentCreate(5);
+			}
+			break;
+		case 9:
+			int w10=currentCreate.GetComponent<SongYuanBaoPage>().addEventEnterBtn();
+			if(w10==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		}
+
+
+		
+		return 0;
+	}
+	public int addEscEnterBtn()
+	{
+		switch (type) {
+		case -1:
+			
+				dark.SetActive(true);
+				Invoke("removedThis",0.3f);
+				// Esc on the city page closes the whole container after the 0.3s fade and tells
+				// the caller with -1.
+				return -1;
+		case 0:
+			int w1=currentCreate.GetComponent<HuiFuPage>().addEscEnterBtn();
+			if(w1==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		case 1:
+			int w2=currentCreate.GetComponent<HeroPage>().addEscEnterBtn();
+			if(w2==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+			
+		case 2:
+			int w3=currentCreate.GetComponent<ZhenRongPage>().addEscEnterBtn();
+			if(w3==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		case 3:
+			int w4=currentCreate.GetComponent<ChouJiangPage>().addEscEnterBtn();
+			if(w4==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		case 4:
+			int w5=currentCreate.GetComponent<ZhuangBeiPage>().addEscEnterBtn();
+			if(w5==-1){
+				setCurrentCreate(-1);
+			}
+			break;
+		case 5:
+			int w6=currentCreate.GetComponent<ShopPage>().addEscEnterBtn();
+			if(w6==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		case 6:
+			int w7=currentCreate.GetComponent<TieJiangPage>().addEscEnterBtn();
+			if(w7==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		case 7:
+			int w8=currentCreate.GetComponent<DangPuPage>().addEscEnterBtn();
+			if(w8==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		case 8:
+			int w9=currentCreate.GetComponent<YouHuiPage>().addEscEnterBtn();
+			if(w9==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		case 9:
+			int w10=currentCreate.GetComponent<SongYuanBaoPage>().addEscEnterBtn();
+			if(w10==-1){
+				setCurrentCreate(-1);
+				
+			}
+			break;
+		}
+
+
+		
+		return 0;
+	}
+	// Update is called once per frame
+	void Update () {
+		// Refreshed every frame so currency spent or gained anywhere shows up at once.
+		yuanBao.text=GameInfo.userGameInfo.yuanBao+(string.Empty);
+		glod.text=GameInfo.userGameInfo.glod+(string.Empty);
+	}
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+using System.Collections.Generic;
+using LitJson;
+
+// 敌人数据管理类
+public class DiRenData : MonoBehaviour
+{
+    // key id value DiRenInfo
+    public Dictionary<int, DiRenInfo> drop = new Dictionary<int, DiRenInfo>();
+
+    public DiRenData()
+    { }
+
+    /// <summary>
+    /// Plain class use through "new" on a MonoBehaviour, as GameConfigure does. Duplicate ids throw
+    /// on Add.
+    /// </summary>
+    public void resetInfo(JsonData data)
+    {
+        for (int i = 0; i < data.Count; i++)
+        {
+            DiRenInfo info = new DiRenInfo();
+
+            info.resetInfo(data[i]);
+
+            drop.Add(int.Parse(data[i]["id"].ToString()), info);
+        }
+    }
+
+    /// <summary>
+    /// Returns null for an unknown id.
+    /// </summary>
+    public DiRenInfo getDiRenInfoForID(int id)
+    {
+        DiRenInfo bufflInfo = null;
+        if (drop.TryGetValue(id, out bufflInfo))
+        {
+
+            bufflInfo = drop[id];
+            return bufflInfo;
+        }
+        return null;
+    }
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+using System.Collections.Generic;
+using LitJson;
+
+// 礼包数据管理类
+public class GiftData
+{
+    // key id value GiftInfo
+    public Dictionary<int, GiftInfo> drop = new Dictionary<int, GiftInfo>();
+
+    public List<GiftInfo> alb = new List<GiftInfo>();
+
+    public GiftData()
+    { }
+
+    /// <summary>
+    /// Each row goes into both the id map and alb, keeping load order for index access. A duplicate
+    /// id throws before alb is appended.
+    /// </summary>
+    public void resetInfo(JsonData data)
+    {
+        for (int i = 0; i < data.Count; i++)
+        {
+            GiftInfo info = new GiftInfo();
+
+            info.resetInfo(data[i]);
+
+            drop.Add(int.Parse(data[i]["id"].ToString()), info);
+
+            alb.Add(info);
+            
+        }
+    }
+
+    public GiftInfo getSceneInfoForID(int id)
+    {
+        GiftInfo bufflInfo = null;
+        if (drop.TryGetValue(id, out bufflInfo))
+        {
+
+            bufflInfo = drop[id];
+            return bufflInfo;
+        }
+        return null;
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+using System.Collections.Generic;
+using LitJson;
+
+//关卡数据管理类
+public class JiHeData:MonoBehaviour
+{
+    public Dictionary<int, JiHeInfo> drop = new Dictionary<int, JiHeInfo>();
+
+    public JiHeData()
+    {
+
+    }
+    /// <summary>
+    /// Keyed by "id". Repeat loads or duplicate ids throw.
+    /// </summary>
+    public void resetInfo(JsonData data)
+    {
+        for (int i = 0; i < data.Count; i++)
+        {
+            JiHeInfo info = new JiHeInfo();
+
+            info.resetInfo(data[i]);
+
+            drop.Add(int.Parse(data[i]["id"].ToString()), info);
+        }
+    }
+    /// <summary>
+    /// Returns null for an unknown id.
+    /// </summary>
+    public JiHeInfo getJiHeInfoForID(int id)
+    {
+        JiHeInfo bufflInfo = null;
+        if (drop.TryGetValue(id, out bufflInfo))
+        {
+
+            bufflInfo = drop[id];
+            return bufflInfo;
+        }
+        return null;
+    }
+
+}

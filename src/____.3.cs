@@ -1,0 +1,49 @@
+using UnityEngine;
+using System.Collections.Generic;
+using LitJson;
+
+public class ZBQHInfo:MonoBehaviour
+{
+	public int lv;
+	public int gold;
+
+	/// <summary>
+	/// Upgrade cost row: the gold needed at level lv.
+	/// </summary>
+	public void resetInfo(JsonData data){
+		lv=int.Parse(data["lv"].ToString());
+		gold=int.Parse(data["gold"].ToString());
+		
+	}
+}
+
+public class ZBQHData:MonoBehaviour
+{
+	public Dictionary<int,ZBQHInfo> drop=new Dictionary<int,ZBQHInfo>();
+
+	public void resetInfo(JsonData data){
+		int length=data.Count;
+		for(int i=0;i<length;i++){
+			ZBQHInfo temp=new ZBQHInfo();
+			temp.resetInfo(data[i]);
+			// Keyed by lv; a repeated lv throws on Add.
+			drop.Add(int.Parse(data[i]["lv"].ToString()),temp);
+		}
+
+
+	}
+	
+	/// <summary>
+	/// Returns null past the last listed level.
+	/// </summary>
+	public ZBQHInfo getZBQHInfoForID(int id){
+		ZBQHInfo info=new ZBQHInfo();
+		if(drop.TryGetValue(id,out info)){
+			info=drop[id];
+			return info;
+		}
+        return null;
+		
+	}
+
+}

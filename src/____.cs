@@ -1,0 +1,84 @@
+using UnityEngine;
+using System.Collections.Generic;
+using LitJson;
+
+public class SceneInfo
+{
+	public int id;
+	public string zhangJie;
+	public string guan;
+	public string Jianjie;
+	public List<string[]> zhangAi=new List<string[]>();
+	public string[] start;
+	public List<string[]> guaiWu=new List<string[]>();
+	public string[] nest;
+	public int nextId;
+	public int frontId;
+	public string path;
+	public int siwang;
+	public List<string[]> drop=new List<string[]>();
+	public int musicID;
+
+	/// <summary>
+	/// Multi-row fields split rows on '|' and columns on ','. An empty field still yields one row
+	/// holding a single empty string.
+	/// </summary>
+	public void resetInfo(JsonData data){
+		id=int.Parse(data["id"].ToString());
+		zhangJie=data["zhangJie"].ToString();
+		guan=data["guan"].ToString();
+		Jianjie=data["Jianjie"].ToString();
+		string[] temp=data["zhangAi"].ToString().Split('|');
+		for(int i=0;i<temp.Length;i++){
+			zhangAi.Add(temp[i].Split(','));
+		}
+		start=data["start"].ToString().Split(',');
+		string[] qqq=data["guaiWu"].ToString().Split('|');
+		for(int i=0;i<qqq.Length;i++){
+			guaiWu.Add(qqq[i].Split(','));
+		}
+		string[] rrr=data["drop"].ToString().Split('|');
+		for(int i=0;i<rrr.Length;i++){
+			drop.Add(rrr[i].Split(','));
+		}
+		nest=data["nest"].ToString().Split(',');
+		// The JSON key is "nestId" while the field is nextId; the key must stay as written in the
+		// table.
+		nextId=int.Parse(data["nestId"].ToString());
+		frontId=int.Parse(data["frontId"].ToString());
+		path=data["path"].ToString();
+		siwang=int.Parse(data["siwang"].ToString());
+		musicID=int.Parse(data["musicID"].ToString());
+	}
+}
+
+public class SceneData:MonoBehaviour
+{
+	public Dictionary<int,SceneInfo> drop=new Dictionary<int, SceneInfo>();
+
+	public void resetInfo(JsonData data){
+
+		int length=data.Count;
+		for(int i=0;i<length;i++){
+			SceneInfo temp=new SceneInfo();
+			temp.resetInfo(data[i]);
+			// Keyed by id; a repeated id throws on Add.
+			drop.Add(int.Parse(data[i]["id"].ToString()),temp);
+		}
+
+	}
+
+	/// <summary>
+	/// Returns null when the id is unknown.
+	/// </summary>
+	public SceneInfo getSceneInfoForID(int id){
+		SceneInfo info=new SceneInfo();
+		if(drop.TryGetValue(id,out info)){
+			info=drop[id];
+			return info;
+		}
+        return null;
+		
+	}
+
+}
