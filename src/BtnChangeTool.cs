@@ -8,6 +8,7 @@ public class BtnChangeTool : MonoBehaviour
 {
 	public GameObject kuang;
 	public GameObject[] buttons;
+	public GameObject[] btns{get{return buttons;}}
 	public int currentNum =0;
 	public int type = 0;
 	static Dictionary<string ,int > be;

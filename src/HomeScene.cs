@@ -13,6 +13,7 @@ public class HomeScene : Windows {
 	private BtnChangeTool dl7r;
 	int user7LiBao;
 	public UnityEngine.UI.Text idid;
+	public UnityEngine.UI.Text ttt;
 
 	public GameObject gonggao;
 	
@@ -106,7 +107,7 @@ public class HomeScene : Windows {
 		System.DateTime dt;
 		System.Globalization.DateTimeFormatInfo dtFormat = new System.Globalization.DateTimeFormatInfo();
 		dtFormat.ShortDatePattern = "yyyy:MM:dd";
-		dt = System.Convert.ToDateTime(timeYueKa, dtFormat);
+		dt = System.DateTime.ParseExact(timeYueKa, dtFormat.ShortDatePattern, dtFormat);
 		
 		System.TimeSpan startXiaoShi = new System.TimeSpan(dt.Ticks);
 		System.TimeSpan endXiaoShi = new System.TimeSpan(System.DateTime.Now.Ticks);

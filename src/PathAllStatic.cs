@@ -42,6 +42,8 @@ public class PathAllStatic{
 	public static string tanChuPath = "UI/effect/";
 	//loading
 	public static string loadingPic = "UI/loading/";
+	//配置表在Configure.json中的顺序
+	public enum Enum_Configure{Drop=0,Hero=1,Scene=2,Level=3,Skill=4,Buff=5,Dog=6,Open=7,ZhuangBei=8,ZBQH=9,TC=10,Item=11,Yinggao=12,JiFen=13,Gift=14}
 
 	void Start () {
 	}

@@ -1,0 +1,142 @@
+// The start's scene registry: each scene holds what its scripts read, as the scene files would,
+// with pages and dialogs inactive until the code shows them. Art is left blank.
+using UnityEngine;
+using UnityEngine.UI;
+using static Build;
+
+static class Scenes
+{
+    internal static void Register()
+    {
+        Engine.scenes["HomeScene"] = Home;
+        Engine.scenes["LoadingScene"] = Loading;
+        Engine.scenes["MapScene"] = Map;
+        Engine.scenes["BattlefieldScene"] = Battlefield;
+        Engine.scenes["DropAttackScene"] = DropAttack;
+        Engine.scenes["UIScene"] = City;
+    }
+
+    static CameraJB camera;
+
+    /// <summary>
+    /// What every scene has: the Canvas, the IGamePay object, the scene's controller and the main
+    /// camera, whose clips open the scene (interludeStart, InterludeOver) and leave it
+    /// ("nextScene": gotoBattlefield).
+    /// </summary>
+    static T Scene<T>(string name, System.Action<T> wire = null) where T : Windows
+    {
+        Obj("Canvas");
+        T win = Add<T>(Obj(name));
+        if (wire != null) wire(win);
+        Fill(win);
+        Add<IGamePay>(Obj("IGamePay"));
+        GameObject cam = Obj("Main Camera");
+        cam.tag = "MainCamera";
+        camera = Add<CameraJB>(cam);
+        camera.win = win;
+        camera.cam = Add<Camera>(cam);
+        Clip(cam, "", 0, "interludeStart", 1, "InterludeOver");
+        Clip(cam, "nextScene", 0.3, "gotoBattlefield");
+        return win;
+    }
+
+    static void Home()
+    {
+        HomeScene home = Scene<HomeScene>("HomeScene");
+        Label("▶ 开始游戏", home.guang1);
+        Label("▶ 退出游戏", home.guang2);
+        Label("公告", home.gonggao);
+        home.gonggao.SetActive(false);
+        Buttons(home.exit, "取消", "退出");
+        Label("确定要退出游戏吗？", home.exit);
+        home.exit.SetActive(false);
+    }
+
+    static void Loading()
+    {
+        LoadingScene loading = Scene<LoadingScene>("LoadingScene");
+        Label("加载中……", loading.img);
+    }
+
+    static void Map()
+    {
+        MapScene map = Scene<MapScene>("MapScene");
+        camera.mapStart = map.mapStart.gameObject;
+        Add<Animator>(map.player);
+        Add<Animator>(map.playerBei);
+        map.playerBei.SetActive(false);
+        Clip(map.mapStart.gameObject, "", 2, "overAnim");
+        map.infoViewUI.touXiang = Many<TouXiang>("touXiang", map.infoViewUI, 5);
+
+        FrontPage front = Add<FrontPage>(map.frontPage);
+        Fill(front);
+        Buttons(front.btns, "前往", "取消");
+        Label("是否回到上一关？", front);
+        NextPage next = Add<NextPage>(map.nextPage);
+        Fill(next);
+        Buttons(next.btns, "前往", "取消");
+        Label("是否前往下一关？", next);
+
+        Buttons(map.QuickReviveDialog.gameObject, "确定", "取消");
+        XiaoFeiYinDao guide = Add<XiaoFeiYinDao>(map.ConsumeGuide);
+        Fill(guide);
+        Buttons(guide.btns, "去抽奖", "买礼包", "去铁匠", "看广告");
+        Label("▶ 关闭", guide.btnKuang);
+        Label("战斗失败了，提升实力再来吧", guide);
+        Label("新手引导：方向键行走，OK键进入城寨，返回键回到主界面", map.GuidePanel);
+        Label("月卡：今日可领取30元宝", map.MonthlyCardPanel);
+        foreach (GameObject hidden in new[] { map.mapStart.gameObject, map.frontPage, map.nextPage, map.QuickReviveDialog.gameObject,
+            map.ConsumeGuide, map.GuidePanel, map.MonthlyCardPanel, map.liBaoParent.gameObject, map.ForwardAttackMarker,
+            map.BackAttackMarker, map.hongkuang, map.tanHao, map.infoViewUI.yueKa })
+            hidden.SetActive(false);
+    }
+
+    static void Battlefield()
+    {
+        Obj("CreateObj");
+        Make<SkillNameEffect>("SkillNameEffect");
+        BattlefieldScene battle = Scene<BattlefieldScene>("BattlefieldScene");
+        battle.armyInfo.piaoZi = Prefabs.FloatingText();
+        battle.enemyInfo.FloatingTextPrefab = battle.armyInfo.piaoZi;
+        battle.touArmy = Many<TouXiang>("touArmy", battle, 5);
+        battle.touEnemy = Many<TouXiang>("touEnemy", battle, 3);
+        Prefabs.ResultPage(battle.winOrLose);
+        Buttons(battle.fuHuoPage, "放弃", "复活");
+        Label("全军覆没，是否花费299元宝复活全部武将？", battle.fuHuoPage);
+        Buttons(battle.tuiChuPage, "继续战斗", "放弃战斗");
+        Label("是否放弃战斗？", battle.tuiChuPage);
+        foreach (GameObject hidden in new[] { battle.winOrLose, battle.fuHuoPage, battle.tuiChuPage })
+            hidden.SetActive(false);
+    }
+
+    static void DropAttack()
+    {
+        DropAttackScene chest = Scene<DropAttackScene>("DropAttackScene");
+        Prefabs.ResultPage(chest.winOrLose);
+        chest.winOrLose.SetActive(false);
+    }
+
+    static void City()
+    {
+        Add<AudioSource>(Obj("UIMusicOK"));
+        Obj("UICamera");
+        CreateObjPage city = Add<CreateObjPage>(Obj("CreateObj"));
+        city.chengZhai = Prefabs.Page(Prefabs.ChengZhai);
+        city.RecoverPrefab = Prefabs.Page(Prefabs.Recover);
+        city.heroPage = Prefabs.Page(Prefabs.Heroes);
+        city.zhenRong = Prefabs.Page(Prefabs.Formation);
+        city.chouJiang = Prefabs.Page(Prefabs.Lottery);
+        city.zhuangBei = Prefabs.Page(Prefabs.Equipment);
+        city.shopPage = Prefabs.Page(Prefabs.Shop);
+        city.tiejiang = Prefabs.Page(Prefabs.Blacksmith);
+        city.dangPu = Prefabs.Page(Prefabs.Pawnshop);
+        city.DiscountPrefab = Prefabs.Page(Prefabs.Discount);
+        city.songQian = Prefabs.Page(Prefabs.FreeYuanBao);
+        UIScene ui = Scene<UIScene>("UIScene", u => u.createObj = city);
+        Fill(city);
+        DarkHuanChong dark = Add<DarkHuanChong>(city.dark);
+        dark.win = ui;
+        Clip(city.dark, "", 0, "animStart", 0.5, "animOver");
+        city.dark.SetActive(false);
+    }
+}

@@ -1,0 +1,2 @@
+// Nothing of this namespace is used; ZhenRongPage and ZhuangBeiPage name it in a using.
+namespace CombatConfig{}
