@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using static Build;
 
-static class Scenes
+static partial class Scenes
 {
     internal static void Register()
     {
@@ -91,52 +91,4 @@ static class Scenes
             hidden.SetActive(false);
     }
 
-    static void Battlefield()
-    {
-        Obj("CreateObj");
-        Make<SkillNameEffect>("SkillNameEffect");
-        BattlefieldScene battle = Scene<BattlefieldScene>("BattlefieldScene");
-        battle.armyInfo.piaoZi = Prefabs.FloatingText();
-        battle.enemyInfo.FloatingTextPrefab = battle.armyInfo.piaoZi;
-        battle.touArmy = Many<TouXiang>("touArmy", battle, 5);
-        battle.touEnemy = Many<TouXiang>("touEnemy", battle, 3);
-        Prefabs.ResultPage(battle.winOrLose);
-        Buttons(battle.fuHuoPage, "放弃", "复活");
-        Label("全军覆没，是否花费299元宝复活全部武将？", battle.fuHuoPage);
-        Buttons(battle.tuiChuPage, "继续战斗", "放弃战斗");
-        Label("是否放弃战斗？", battle.tuiChuPage);
-        foreach (GameObject hidden in new[] { battle.winOrLose, battle.fuHuoPage, battle.tuiChuPage })
-            hidden.SetActive(false);
-    }
-
-    static void DropAttack()
-    {
-        DropAttackScene chest = Scene<DropAttackScene>("DropAttackScene");
-        Prefabs.ResultPage(chest.winOrLose);
-        chest.winOrLose.SetActive(false);
-    }
-
-    static void City()
-    {
-        Add<AudioSource>(Obj("UIMusicOK"));
-        Obj("UICamera");
-        CreateObjPage city = Add<CreateObjPage>(Obj("CreateObj"));
-        city.chengZhai = Prefabs.Page(Prefabs.ChengZhai);
-        city.RecoverPrefab = Prefabs.Page(Prefabs.Recover);
-        city.heroPage = Prefabs.Page(Prefabs.Heroes);
-        city.zhenRong = Prefabs.Page(Prefabs.Formation);
-        city.chouJiang = Prefabs.Page(Prefabs.Lottery);
-        city.zhuangBei = Prefabs.Page(Prefabs.Equipment);
-        city.shopPage = Prefabs.Page(Prefabs.Shop);
-        city.tiejiang = Prefabs.Page(Prefabs.Blacksmith);
-        city.dangPu = Prefabs.Page(Prefabs.Pawnshop);
-        city.DiscountPrefab = Prefabs.Page(Prefabs.Discount);
-        city.songQian = Prefabs.Page(Prefabs.FreeYuanBao);
-        UIScene ui = Scene<UIScene>("UIScene", u => u.createObj = city);
-        Fill(city);
-        DarkHuanChong dark = Add<DarkHuanChong>(city.dark);
-        dark.win = ui;
-        Clip(city.dark, "", 0, "animStart", 0.5, "animOver");
-        city.dark.SetActive(false);
-    }
 }
