@@ -116,16 +116,6 @@ static partial class Prefabs
         return page.gameObject;
     }
 
-    static GameObject EquipmentCell()
-    {
-        return Page(() =>
-        {
-            EquipmentListItem cell = Make<EquipmentListItem>("EquipmentListItem");
-            cell.kuang.SetActive(false);
-            return cell.gameObject;
-        });
-    }
-
     internal static GameObject Equipment()
     {
         ZhuangBeiPage page = Make<ZhuangBeiPage>("ZhuangBeiPage");

@@ -115,6 +115,17 @@ static partial class Prefabs
         finally { asset = was; }
     }
 
+    /// <summary>The equipment list cell that the equipment and blacksmith pages share.</summary>
+    internal static GameObject EquipmentCell()
+    {
+        return Page(() =>
+        {
+            EquipmentListItem cell = Make<EquipmentListItem>("EquipmentListItem");
+            cell.kuang.SetActive(false);
+            return cell.gameObject;
+        });
+    }
+
     static Text[] Texts(Component parent, int count)
     {
         var texts = new Text[count];
