@@ -83,9 +83,7 @@ public class ShopPage : MonoBehaviour {
                 }
                 break;
             case "right":
-                // Right is not limited to row 0, so it also moves the hidden selection while the
-                // return box is focused.
-                if (currentItem == images.Length - 1)
+                if (currentHang == 1 || currentItem == images.Length - 1)
                     return;
                 left.SetActive(true);
                 right.SetActive(true);

@@ -64,6 +64,7 @@ public class TieJiangPage : MonoBehaviour {
     public void qiangOver()
     {
         zbl.qiangOver();
+        zbxq.setInfo(zbl.getUserZBInfoForCurrent());
         yiJianQianghua();
     }
 
