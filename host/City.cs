@@ -47,8 +47,9 @@ static partial class Prefabs
         // The alert marks of GameInfo.isTanHaos: recovery, equipment, lottery, blacksmith, discount.
         page.tanHaos = new GameObject[5];
         int[] marked = { 0, 4, 3, 6, 8 };
-        for (int i = 0; i < 5; i++) Label(names[marked[i]] + "!", (page.tanHaos[i] = Obj("tanHao", page.btns[marked[i]])).transform);
+        for (int i = 0; i < 5; i++) Label(names[marked[i]] + "!", (page.tanHaos[i] = Obj("tanHao", page.btns[marked[i]], false)).transform);
         Label("▶ 返回", page.kuang);
+        page.kuang.SetActive(false);
         return page.gameObject;
     }
 
@@ -71,9 +72,10 @@ static partial class Prefabs
     {
         HeroPage page = Make<HeroPage>("HeroPage");
         page.zhens = new GameObject[5];
-        for (int i = 0; i < 5; i++) Label("出战中", (page.zhens[i] = Obj("zhen" + i, page)).transform);
+        for (int i = 0; i < 5; i++) Label("出战中", (page.zhens[i] = Obj("zhen" + i, page, false)).transform);
         page.btns = Objs(page, "全部使用", "使用", "返回");
         foreach (GameObject b in page.btns) Add<Button>(b);
+        page.yaoNum.transform.localPosition = new Vector3(0, -50, 0);
         page.rwxs.touXiang = Many<TouXiang>("touXiang", page.rwxs, 4);
         return page.gameObject;
     }
@@ -86,15 +88,21 @@ static partial class Prefabs
         page.touXiangs = Many<TouXiang>("touXiang", page, 5);
         Buttons(page.touBtns, "位置1", "位置2", "位置3", "位置4", "位置5");
         Buttons(page.KuaiJieBtns, "一键上阵", "返回");
+        Label("选择阵位", page.huangKuang);
+        // The card frame moves with the scrolling row; each card shows its hero's name.
+        page.diBan.kuang.transform.parent = page.diBan.heroAllView;
         page.diBan.HeroView = Page(() =>
         {
-            ZhenRongHero card = Make<ZhenRongHero>("ZhenRongHero");
+            ZhenRongHero card = Add<ZhenRongHero>(Obj("ZhenRongHero"));
+            card.name = Add<Text>(card.gameObject);
+            Fill(card);
             card.lvJianTou = Objs(card, "等级↑", "等级↓");
             card.PZJianTou = Objs(card, "品质↑", "品质↓");
             Label("已出战", card.zhen);
             return card.gameObject;
         });
         Label("没有可换的武将", page.diBan.wuZi);
+        page.diBan.wuZi.SetActive(false);
         return page.gameObject;
     }
 
@@ -107,6 +115,8 @@ static partial class Prefabs
         page.DrawPanelObject = page.DrawPanelView.gameObject;
         Buttons(page.MenuView.MenuButtonBar, "金币抽奖", "元宝抽奖", "十连抽");
         Label("▶ 返回", page.MenuView.kuang);
+        page.MenuView.glod.gameObject.name = "金币抽奖价格";
+        page.MenuView.yuanBao.gameObject.name = "元宝抽奖价格";
         page.MenuView.kuang.SetActive(false);
         ChouJiangCDJJM draw = page.DrawPanelView;
         draw.ItemPrefab = Page(() => Make<ChouJiangDJTY>("ChouJiangDJTY").gameObject);
@@ -119,7 +129,16 @@ static partial class Prefabs
     internal static GameObject Equipment()
     {
         ZhuangBeiPage page = Make<ZhuangBeiPage>("ZhuangBeiPage");
-        page.rwdb.heroTou = Page(() => Make<ZhuangBeiTouXiang>("ZhuangBeiTouXiang").gameObject);
+        // The hero frame moves with the scrolling row; each portrait shows its hero's name.
+        page.rwdb.kuang.transform.parent = page.rwdb.heroAllView;
+        page.rwdb.heroTou = Page(() =>
+        {
+            ZhuangBeiTouXiang tou = Add<ZhuangBeiTouXiang>(Obj("ZhuangBeiTouXiang"));
+            tou.NameText = Add<Text>(tou.gameObject);
+            Fill(tou);
+            return tou.gameObject;
+        });
+        Label("选择武将", page.huang);
         page.rwxs.touXiang = Many<TouXiang>("touXiang", page.rwxs, 4);
         Buttons(page.btns, "一键穿戴", "一键卸下", "返回");
         page.zbxs.TJZB = EquipmentCell();
@@ -130,10 +149,11 @@ static partial class Prefabs
         for (int i = 0; i < 5; i++)
         {
             stats.shuXing[i] = Add<Text>(Obj("shuXing" + i, stats));
-            Label("↓", (stats.xias[i] = Obj("xia" + i, stats)).transform);
-            Label("↑", (stats.shangs[i] = Obj("shang" + i, stats)).transform);
+            Label("↓", (stats.xias[i] = Obj("xia" + i, stats, false)).transform);
+            Label("↑", (stats.shangs[i] = Obj("shang" + i, stats, false)).transform);
         }
         Label("没有可穿戴的装备", page.zbxs.wuzi);
+        page.zbxs.wuzi.SetActive(false);
         return page.gameObject;
     }
 }

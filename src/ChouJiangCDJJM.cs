@@ -263,9 +263,10 @@ public class ChouJiangCDJJM : MonoBehaviour {
 				}
 				else
 				{
-					// Marked as a duplicate but not credited here; the currency is added in
-					// chouZhong when that card is revealed.
-					info.itemType=4;
+					// Marked as a duplicate on this draw's own copy (the table row is shared by every
+					// draw of it) but not credited here; the currency is added in chouZhong when that
+					// card is revealed.
+					slcInfo[i]=new ChouJiangInfo{itemType=4,itemId=info.itemId,shuLiang=info.shuLiang};
 					
 				}
 				

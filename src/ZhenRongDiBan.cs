@@ -177,7 +177,8 @@ public class ZhenRongDiBan : MonoBehaviour {
     }
     /// <summary>
     /// Moves the cursor along the row; the last valid index is heroPai.Count - 2 for an occupied
-    /// slot, which skips its own hero, and heroPai.Count - 1 for an empty one.
+    /// slot, which skips its own hero, and heroPai.Count - heros.Count - 1 for an empty one, whose
+    /// cards are the heroes after the team in heroPai.
     /// </summary>
     public void addEventdirectionBtn( string str)
     {
@@ -194,9 +195,9 @@ public class ZhenRongDiBan : MonoBehaviour {
                 }
                 else
                 {
-                    if (currentHero == UserConfigure.userHeroData.heroPai.Count)
+                    if (currentHero == UserConfigure.userHeroData.heroPai.Count - GameInfo.heros.Count)
                     {
-                        currentHero = UserConfigure.userHeroData.heroPai.Count - 1;
+                        currentHero = UserConfigure.userHeroData.heroPai.Count - GameInfo.heros.Count - 1;
                     }
                 }
                 left.SetActive(true);
@@ -210,7 +211,7 @@ public class ZhenRongDiBan : MonoBehaviour {
                 }
                 else
                 {
-                    if (currentHero == UserConfigure.userHeroData.heroPai.Count - 1)
+                    if (currentHero == UserConfigure.userHeroData.heroPai.Count - GameInfo.heros.Count - 1)
                     {
                         right.SetActive(false);
                     }
@@ -237,7 +238,7 @@ public class ZhenRongDiBan : MonoBehaviour {
                     }
                     else
                     {
-                        obj.GetComponent<ZhenRongHero>().setInfo(currentHero, currentZhenNum);
+                        obj.GetComponent<ZhenRongHero>().setInfo(GameInfo.heros.Count + currentHero, currentZhenNum);
                     }
                 }
                 break;

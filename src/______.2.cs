@@ -135,14 +135,14 @@ public class UserHeroInfo{
 	}
 
 	/// <summary>
-	/// Starts at 0 and only subtracts, so after the floor this always returns 0.
+	/// The pointer slowdown that the worn gear gives (the sum of its zhiZhen).
 	/// </summary>
 	public int getZBSuDu(){
 		int allJianSu=0;
 		for(int i=0;i<zb.Length;i++){
 			if(zb[i]!="0"){
 				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(zb[i]));
-				allJianSu-=temp.ZBId.zhiZhen;
+				allJianSu+=temp.ZBId.zhiZhen;
 			}
 		}
 		if(allJianSu<0){
