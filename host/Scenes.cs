@@ -45,6 +45,7 @@ static partial class Scenes
         HomeScene home = Scene<HomeScene>("HomeScene");
         Label("▶ 开始游戏", home.guang1);
         Label("▶ 退出游戏", home.guang2);
+        home.guang2.SetActive(false);
         Label("公告", home.gonggao);
         home.gonggao.SetActive(false);
         Buttons(home.exit, "取消", "退出");
@@ -80,7 +81,10 @@ static partial class Scenes
         Buttons(map.QuickReviveDialog.gameObject, "确定", "取消");
         XiaoFeiYinDao guide = Add<XiaoFeiYinDao>(map.ConsumeGuide);
         Fill(guide);
-        Buttons(guide.btns, "去抽奖", "买礼包", "去铁匠", "看广告");
+        // A column (up and down move along it), the close button under its last entry.
+        Buttons(guide.btns, "去抽奖", "买礼包", "去铁匠", "看广告").type = 1;
+        for (int i = 0; i < 4; i++) guide.btns.buttons[i].transform.localPosition = new Vector3(0, -i * 100, 0);
+        guide.btnKuang.transform.localPosition = new Vector3(0, -400, 0);
         Label("▶ 关闭", guide.btnKuang);
         Label("战斗失败了，提升实力再来吧", guide);
         Label("新手引导：方向键行走，OK键进入城寨，返回键回到主界面", map.GuidePanel);

@@ -446,12 +446,9 @@ public class MapScene : Windows
         {
             if (mX == int.Parse(guaiWu[i][0]) && mY == int.Parse(guaiWu[i][1]))
             {
-                // The scan starts at index 1, so the first entry of attackPos is never matched
-                // here; createGuaiWu scans from index 0, so the two checks can disagree on that
-                // entry.
-                for (int j = 1; j < mapInfo.attackPos.Count; j++)
+                for (int j = 0; j < mapInfo.attackPos.Count; j++)
                 {
-                    if (mX == int.Parse(mapInfo.attackPos[j][0]) && mY == int.Parse(mapInfo.attackPos[j][1]))
+                    if (mX + string.Empty == mapInfo.attackPos[j][0] && mY + string.Empty == mapInfo.attackPos[j][1])
                     {
                         return 0;
                     }
@@ -586,6 +583,7 @@ public class MapScene : Windows
         {
             queDingMusic.Play();
             MonthlyCardPanel.SetActive(false);
+            GameInfo.userGameInfo.yuanBao += 30;
             GameInfo.tanKuang(GameObject.Find("Canvas").transform, "获得30元宝");
             return;
         }
@@ -932,6 +930,7 @@ public class MapScene : Windows
         if (MonthlyCardPanel.activeSelf)
         {
             MonthlyCardPanel.SetActive(false);
+            GameInfo.userGameInfo.yuanBao += 30;
             GameInfo.tanKuang(GameObject.Find("Canvas").transform, "获得30元宝");
             return;
         }

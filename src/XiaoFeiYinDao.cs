@@ -37,8 +37,8 @@ public class XiaoFeiYinDao : MonoBehaviour {
 			btns.addEventdirectionBtn(str);
 			break;
 		case "down":
-			// Down reaches row 1 only from button 2.
-			if(btns.currentNum==2&&hang==0){
+			// Down reaches row 1 only from the last button.
+			if(btns.currentNum==btns.btns.Length-1&&hang==0){
 				btns.kuang.SetActive(false);
 				btnKuang.SetActive(true);
 				hang=1;
