@@ -116,7 +116,7 @@ internal sealed class Player
             if (text != null && text.text != "")
                 lines.Add(new KeyValuePair<object, string>(text, (go.name == "label" ? "" : go.name + ": ") + Plain(text.text)));
             BtnChangeTool tool = go.GetComponent<BtnChangeTool>();
-            if (tool != null && tool.currentNum < tool.buttons.Length)
+            if (tool != null && tool.currentNum < tool.buttons.Length && tool.kuang.activeSelf)
                 lines.Add(new KeyValuePair<object, string>(tool, "▶ " + tool.buttons[tool.currentNum].name));
             string frame = Frame(go);
             if (frame != null) lines.Add(new KeyValuePair<object, string>(go, "▶ " + frame));
