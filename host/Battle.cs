@@ -8,7 +8,10 @@ static partial class Scenes
     static void Battlefield()
     {
         Obj("CreateObj");
-        Make<SkillNameEffect>("SkillNameEffect");
+        SkillNameEffect banner = Make<SkillNameEffect>("SkillNameEffect");
+        // The hero's skill name slides in on the left banner, the enemy's on the right one.
+        banner.nameText.transform.parent = banner.namePic.transform.parent = banner.left.transform;
+        banner.diRenText.transform.parent = banner.diRenPic.transform.parent = banner.right.transform;
         BattlefieldScene battle = Scene<BattlefieldScene>("BattlefieldScene");
         battle.armyInfo.piaoZi = Prefabs.FloatingText();
         battle.enemyInfo.FloatingTextPrefab = battle.armyInfo.piaoZi;
@@ -76,6 +79,9 @@ static partial class Prefabs
         page.heroInfo = Many<HeroKuangForOverGame>("hero", page, 5);
         page.itemInfo = Many<HeroKuangForOverGame>("item", page, 5);
         Buttons(page.lostBtns, "重新挑战", "撤退");
+        // The lose panel holds its buttons and the retreat line, so a win shows neither.
+        page.lostBtns.transform.parent = page.Lose.transform;
+        page.daoTui.transform.parent = page.Lose.transform;
         Label("战斗胜利！", page.winBtn);
         Label("战斗失败", page.Lose);
         Label("升级了！", page.shengJi);

@@ -150,10 +150,10 @@ public class HeroAttackInfo : MonoBehaviour {
 		}
 		
 		// Buffs with shengXiao 0 roll before moving; shengXiao 1 rolls after the hit in Attack.
-		// Both pass puGong as the chance source, even for skills.
+		// Both roll against the chance of the attack or skill that carries the buff.
 		if(_buff != null && _buff.shengXiao == 0)
 		{
-			jiSuanBuff(_buff,puGong);
+			jiSuanBuff(_buff,animId == 2 ? puGong : skill);
 		}
 		
 		// Skill type 2 attacks in place; any other type runs to the target first and returns
@@ -232,7 +232,7 @@ public class HeroAttackInfo : MonoBehaviour {
 			
 			if(_buff != null && _buff.shengXiao == 1)
 			{
-				jiSuanBuff(_buff,puGong);
+				jiSuanBuff(_buff,animId == 2 ? puGong : skill);
 			}
 			target.GetComponent<HeroAttackInfo>().isMaoZi = true;
 		}
