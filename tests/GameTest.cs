@@ -18,10 +18,20 @@ public abstract class GameTest : IDisposable
 
     protected GameTest()
     {
-        foreach (KeyValuePair<FieldInfo, object> field in initial) field.Key.SetValue(null, Fresh(field.Value));
         Environment.SetEnvironmentVariable("PLAYER_PREFS_FILE", prefs);
-        player = new Player();
+        player = Restart();
     }
+
+    /// <summary>A new host on the same save file, with fresh statics: the game started again.</summary>
+    internal static Player Restart()
+    {
+        foreach (KeyValuePair<FieldInfo, object> field in initial) field.Key.SetValue(null, Fresh(field.Value));
+        return new Player();
+    }
+
+    internal void Keys(params string[] keys) { foreach (string k in keys) player.Press(k); }
+
+    internal static UserGameInfo User { get { return GameInfo.userGameInfo; } }
 
     public void Dispose()
     {

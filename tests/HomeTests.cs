@@ -24,7 +24,7 @@ public class HomeTests : GameTest
         Assert.Contains("\"ZBId\":\"110013\"", Saved("UserZBInfo"));
         Assert.Equal(1, PlayerPrefs.GetInt("user7LiBao"));
 
-        Player again = MapTests.Restart();
+        Player again = Restart();
         again.Load("HomeScene");
         again.Press("esc");
         Assert.DoesNotContain("公告", again.Texts());

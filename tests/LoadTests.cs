@@ -29,10 +29,9 @@ public class LoadTests : GameTest
     public void TheFirstSaveLoadsBackWithTheStartingHeroAtFullHp()
     {
         player.Load("HomeScene");
-        foreach (var field in new[] { "userHeroData", "userMapData", "userGameData", "userZBData" })
-            typeof(UserConfigure).GetField(field).SetValue(null, System.Activator.CreateInstance(typeof(UserConfigure).GetField(field).FieldType));
-        UnityEngine.PlayerPrefs.Forget();
+        Restart();
 
+        LoadJsonInfo.LoadJson();
         LoadUserInfo.LoadJson();
         GameInfo.setUserInfo(1);
 

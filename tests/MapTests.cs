@@ -2,7 +2,6 @@
 // way to the city and home, and a second run of the host on the same save.
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -17,7 +16,6 @@ public class MapTests : GameTest
         Assert.Equal("MapScene", Engine.sceneName);
     }
 
-    void Keys(params string[] keys) { foreach (string k in keys) player.Press(k); }
 
     static UserMapInfo Map(int id) { return UserConfigure.userMapData.getUserMapInfoForId(id); }
 
@@ -247,14 +245,5 @@ public class MapTests : GameTest
         Assert.Equal("地图 (→x ↓y) S.E## X@CX# #N### #####", MapText(second));
         Assert.NotNull(UserConfigure.userHeroData.getUserHeroInfoForHero(900234));
         Assert.Equal(110013, UserConfigure.userZBData.ZB.Values.Single().ZBId.ID);
-    }
-
-    /// <summary>A new host on the same save file: fresh statics, as GameTest's constructor gives.</summary>
-    internal static Player Restart()
-    {
-        var initial = (List<KeyValuePair<FieldInfo, object>>)typeof(GameTest).GetField("initial", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        MethodInfo fresh = typeof(GameTest).GetMethod("Fresh", BindingFlags.NonPublic | BindingFlags.Static);
-        foreach (KeyValuePair<FieldInfo, object> field in initial) field.Key.SetValue(null, fresh.Invoke(null, new[] { field.Value }));
-        return new Player();
     }
 }

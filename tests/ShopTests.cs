@@ -6,7 +6,6 @@ using Xunit;
 
 public class ShopTests : GameTest
 {
-    static UserGameInfo User { get { return GameInfo.userGameInfo; } }
 
     /// <summary>A new game with these funds and team level, opened at a city page (5 shop to 9 free yuanbao).</summary>
     void Open(int page, int glod, int yuanBao, int lv = 1, System.Action setup = null)
@@ -20,7 +19,6 @@ public class ShopTests : GameTest
         player.Load("UIScene");
     }
 
-    void Keys(params string[] keys) { foreach (string k in keys) player.Press(k); }
 
     /// <summary>A piece of gear at a level, worn by the first hero when worn.</summary>
     static UserZBInfo Gear(int id, int dengJi, bool worn = false)
