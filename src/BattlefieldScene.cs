@@ -580,7 +580,7 @@ public class BattlefieldScene : Windows
             if (enemy.isDie == false)
             {
                 army.isAttackOver = false;
-                //判断是否眩晕，眩晕不能进攻; nor can an enemy its bleeding has just killed
+                //判断是否眩晕，眩晕或刚被流血致死都不能进攻
                 if (enemy.thisBuffBiaoXian() == 1 || enemy.hp <= 0)//眩晕直接触发进攻结束
                 {
                     enemy.beginAttack(0);//直接失败状态
