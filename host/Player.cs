@@ -111,7 +111,7 @@ internal sealed class Player
         if (map != null) lines.Add(new KeyValuePair<object, string>("map", map));
         foreach (GameObject go in Engine.SceneObjects())
         {
-            if (!go.activeInHierarchy) continue;
+            if (!go.activeInHierarchy || Starting(go)) continue;
             Text text = go.GetComponent<Text>();
             if (text != null && text.text != "")
                 lines.Add(new KeyValuePair<object, string>(text, (go.name == "label" ? "" : go.name + ": ") + Plain(text.text)));
@@ -124,6 +124,15 @@ internal sealed class Player
             if (withBar && bar != null && bar.isBegin && bar.red.Count == 2) lines.Add(new KeyValuePair<object, string>(bar, Bar(bar)));
         }
         return lines;
+    }
+
+    // Made this frame and not started yet: its scripts fill it in Start, before a player sees it.
+    static bool Starting(GameObject go)
+    {
+        for (Transform t = go.transform; t != null; t = t.parent)
+            foreach (Component c in t.gameObject.components)
+                if (c is MonoBehaviour && !((MonoBehaviour)c).started) return true;
+        return false;
     }
 
     static string Plain(string text) { return Regex.Replace(text, "<[^>]+>", "").Replace("\n", " "); }
