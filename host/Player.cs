@@ -13,6 +13,7 @@ internal sealed class Player
     internal const float Settle = 0.8f, Opening = 2.5f;
     readonly Action<string> print;
     readonly Dictionary<object, string> shown = new Dictionary<object, string>();
+    readonly Dictionary<object, string> last = new Dictionary<object, string>();
     string scene = "";
     int errors;
 
@@ -73,8 +74,12 @@ internal sealed class Player
         throw new ArgumentException("keys: up down left right enter esc menu wait");
     }
 
-    /// <summary>Prints what changed on screen since the last look; the timing bar only when asked.</summary>
-    internal void Show(bool bar)
+    /// <summary>
+    /// Prints what changed on screen since the last look. Between keys a line prints once it has
+    /// held for two frames, so what flashes for one frame before its script's Start is left out;
+    /// at the end of a step everything prints, the timing bar too.
+    /// </summary>
+    internal void Show(bool end)
     {
         if (Engine.sceneName != scene)
         {
@@ -82,17 +87,24 @@ internal sealed class Player
             shown.Clear();
             print("== " + scene);
         }
-        var now = Screen(bar);
+        var now = Screen(end);
+        var kept = new Dictionary<object, string>();
         foreach (KeyValuePair<object, string> line in now)
         {
             string before;
+            if (!end && (!last.TryGetValue(line.Key, out before) || before != line.Value))
+            {
+                if (shown.TryGetValue(line.Key, out before)) kept[line.Key] = before;
+                continue;
+            }
             if (!shown.TryGetValue(line.Key, out before) || before != line.Value) print("  " + line.Value);
+            kept[line.Key] = line.Value;
         }
-        var bars = new List<KeyValuePair<object, string>>();
-        if (!bar) foreach (KeyValuePair<object, string> line in shown) if (line.Key is AttackController) bars.Add(line);
+        if (!end) foreach (KeyValuePair<object, string> line in shown) if (line.Key is AttackController) kept[line.Key] = line.Value;
         shown.Clear();
-        foreach (KeyValuePair<object, string> line in bars) shown[line.Key] = line.Value;
-        foreach (KeyValuePair<object, string> line in now) shown[line.Key] = line.Value;
+        foreach (KeyValuePair<object, string> line in kept) shown[line.Key] = line.Value;
+        last.Clear();
+        foreach (KeyValuePair<object, string> line in now) last[line.Key] = line.Value;
         for (; errors < Engine.errors.Count; errors++) Console.Error.WriteLine("!! " + Engine.errors[errors].Split('\n')[0]);
     }
 
@@ -111,7 +123,7 @@ internal sealed class Player
         if (map != null) lines.Add(new KeyValuePair<object, string>("map", map));
         foreach (GameObject go in Engine.SceneObjects())
         {
-            if (!go.activeInHierarchy || Starting(go)) continue;
+            if (!go.activeInHierarchy) continue;
             Text text = go.GetComponent<Text>();
             if (text != null && text.text != "")
                 lines.Add(new KeyValuePair<object, string>(text, (go.name == "label" ? "" : go.name + ": ") + Plain(text.text)));
@@ -124,15 +136,6 @@ internal sealed class Player
             if (withBar && bar != null && bar.isBegin && bar.red.Count == 2) lines.Add(new KeyValuePair<object, string>(bar, Bar(bar)));
         }
         return lines;
-    }
-
-    // Made this frame and not started yet: its scripts fill it in Start, before a player sees it.
-    static bool Starting(GameObject go)
-    {
-        for (Transform t = go.transform; t != null; t = t.parent)
-            foreach (Component c in t.gameObject.components)
-                if (c is MonoBehaviour && !((MonoBehaviour)c).started) return true;
-        return false;
     }
 
     static string Plain(string text) { return Regex.Replace(text, "<[^>]+>", "").Replace("\n", " "); }
