@@ -10,7 +10,7 @@ using UnityEngine.UI;
 internal sealed class Player
 {
     /// <summary>Time that passes after a key, and after a scene opens (its opening clips).</summary>
-    internal const float Settle = 0.8f, Opening = 2.5f;
+    internal const float Settle = 1f, Opening = 2.5f;
     readonly Action<string> print;
     readonly Dictionary<object, string> shown = new Dictionary<object, string>();
     readonly Dictionary<object, string> last = new Dictionary<object, string>();
