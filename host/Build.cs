@@ -127,14 +127,6 @@ static class Build
     /// <summary>Registers a prefab: built once, as an asset, when the code first loads it.</summary>
     internal static void Prefab(string path, Func<GameObject> make)
     {
-        Engine.prefabs[path] = () =>
-        {
-            bool was = asset;
-            asset = true;
-            try { return make(); }
-            finally { asset = was; }
-        };
+        Engine.prefabs[path] = () => Prefabs.Page(make);
     }
-
-    internal static GameObject Asset(string path) { return Engine.Prefab(path); }
 }

@@ -286,7 +286,7 @@ namespace UnityEngine
         {
             var r = new Routine { owner = owner, body = body, startedFrame = frame };
             if (Step(r)) routines.Add(r);
-            return new Coroutine { routine = body };
+            return new Coroutine();
         }
 
         static bool Step(Routine r)

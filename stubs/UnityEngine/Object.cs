@@ -156,7 +156,6 @@ namespace UnityEngine
 
     public sealed class Coroutine
     {
-        internal IEnumerator routine;
     }
 
     public class YieldInstruction
