@@ -58,6 +58,7 @@ static partial class Prefabs
         HuiFuPage page = Make<HuiFuPage>("HuiFuPage");
         page.heros.hero = Page(() => Make<HuiFuHero>("HuiFuHero").gameObject);
         Label("阵亡", page.heros.hero.GetComponent<HuiFuHero>().fuHuo);
+        page.heros.hero.GetComponent<HuiFuHero>().kuang.SetActive(false);
         Label("▶ 返回", page.retKuang);
         Buttons(page.fuHuoPage, "复活", "取消");
         Label("是否花费50元宝复活该武将？", page.fuHuoPage);

@@ -3,6 +3,7 @@
 // button row, the frame of each list, and the timing bar.
 using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
@@ -43,6 +44,13 @@ internal sealed class Player
     {
         Run(null, seconds);
         Show(true);
+    }
+
+    /// <summary>Leaving the host: the open scene unloads, as Unity's does when the application quits.</summary>
+    internal void Quit()
+    {
+        Engine.quit = true;
+        Engine.Unload();
     }
 
     /// <summary>One frame with the key, then frames for the given time; a new scene gets its opening.</summary>
@@ -176,7 +184,7 @@ internal sealed class Player
         }
         if (map == null) return null;
         Mark(cells, map.player.activeSelf ? map.player : map.playerBei, 0, 0, '@');
-        foreach (string[] cell in GameConfigure.sceneData.getSceneInfoForID(GameInfo.userGameInfo.currentMap).zhangAi)
+        foreach (string[] cell in (List<string[]>)typeof(MapScene).GetField("zhangAi", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(map))
             cells[new KeyValuePair<int, int>(int.Parse(cell[0]), int.Parse(cell[1]))] = 'X';
         int width = 0, height = 0;
         foreach (KeyValuePair<KeyValuePair<int, int>, char> cell in cells)

@@ -1,7 +1,8 @@
 // The start: opens HomeScene, or the scene named on the command line, and plays it with the
 // remote's keys, from the terminal (arrows, Enter, Esc or Backspace, m for Menu, w to wait a
 // moment, q to leave) or one key name a line from redirected input (up down left right enter esc
-// menu wait). It prints what a player sees as it changes. --log also prints the game's Debug.Log.
+// menu wait). It prints what a player sees as it changes. --log also prints the game's Debug.Log,
+// the stand-ins' lines among them.
 using System;
 using UnityEngine;
 
@@ -27,6 +28,7 @@ static class Program
             }
             catch (ArgumentException e) { Console.WriteLine(e.Message); }
         }
+        player.Quit();
         return 0;
     }
 

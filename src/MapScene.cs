@@ -717,6 +717,11 @@ public class MapScene : Windows
         if (GuidePanel.activeSelf)
         {
             GuidePanel.SetActive(false);
+            if (GameInfo.hasYueKa && !GameInfo.todayYK)
+            {
+                GameInfo.todayYK = true;
+                MonthlyCardPanel.SetActive(true);
+            }
             return;
         }
         if (MonthlyCardPanel.activeSelf)
@@ -924,6 +929,11 @@ public class MapScene : Windows
         if (GuidePanel.activeSelf)
         {
             GuidePanel.SetActive(false);
+            if (GameInfo.hasYueKa && !GameInfo.todayYK)
+            {
+                GameInfo.todayYK = true;
+                MonthlyCardPanel.SetActive(true);
+            }
             return;
         }
 

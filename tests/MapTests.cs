@@ -184,14 +184,17 @@ public class MapTests : GameTest
         Assert.DoesNotContain("战斗失败了，提升实力再来吧", player.Texts());
     }
 
-    [Fact]
-    public void J10_AMonthlyCardOwnerGetsTheMonthlyNoticeAfterTheGuide()
+    [Theory]
+    [InlineData("enter")]
+    [InlineData("right")]
+    [InlineData("esc")]
+    public void J10_AMonthlyCardOwnerGetsTheMonthlyNoticeAfterTheGuide(string closeGuide)
     {
         PlayerPrefs.SetString("YueKa", System.DateTime.Now.AddDays(-3).ToString("yyyy:MM:dd"));
         OnTheMap();
         Assert.Contains("ykZi: 剩余27天", player.Texts());
 
-        Keys("enter");
+        Keys(closeGuide);
         Assert.Contains("月卡：今日可领取30元宝", player.Texts());
         Keys("enter");
         Assert.Contains("textView: 获得30元宝", player.Texts());
@@ -230,7 +233,7 @@ public class MapTests : GameTest
         GameInfo.userGameInfo.glod = 1234;
         GameInfo.userGameInfo.yuanBao = 56;
         GameInfo.setHero(GameConfigure.heroData.getHeroInfoForID(900234));
-        Keys("esc");
+        player.Quit();
         Assert.Empty(Engine.errors);
 
         Player second = Restart();

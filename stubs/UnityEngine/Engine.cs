@@ -361,14 +361,20 @@ namespace UnityEngine
         {
             Action build;
             if (!scenes.TryGetValue(name, out build)) { Report(new InvalidOperationException("Scene '" + name + "' is not in the registry.")); return; }
-            foreach (GameObject root in roots.ToArray()) DestroyNow(root);
-            roots.Clear(); invokes.Clear(); routines.Clear(); startQueue.Clear(); destroyQueue.Clear();
+            Unload();
             sceneName = name;
             building = true;
             try { build(); }
             finally { building = false; }
             foreach (GameObject root in roots.ToArray())
                 if (root.activeInHierarchy) Refresh(root);
+        }
+
+        /// <summary>Disables and destroys every object of the scene, as a scene change or quitting does.</summary>
+        internal static void Unload()
+        {
+            foreach (GameObject root in roots.ToArray()) DestroyNow(root);
+            roots.Clear(); invokes.Clear(); routines.Clear(); startQueue.Clear(); destroyQueue.Clear();
         }
 
         // ---- frames ----
@@ -386,7 +392,7 @@ namespace UnityEngine
         /// <summary>
         /// One frame in Unity's order: platform callbacks, Start, Update, Invoke, coroutines,
         /// animation events, OnGUI (the key as keyDown then keyUp), then the end of the frame, where
-        /// Destroy takes effect and a requested scene loads.
+        /// Destroy takes effect and a requested scene loads, or the scene unloads on Quit.
         /// </summary>
         internal static void Frame(KeyCode? key = null)
         {
@@ -437,7 +443,8 @@ namespace UnityEngine
                 destroyQueue.RemoveAt(0);
                 DestroyNow(o);
             }
-            if (pendingScene != null)
+            if (quit) Unload();
+            else if (pendingScene != null)
             {
                 string name = pendingScene;
                 AsyncOperation operation = pendingOperation;

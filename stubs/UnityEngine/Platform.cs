@@ -1,6 +1,7 @@
 // Stand-ins of what the game reaches outside itself (not Unity's or any SDK's code): PlayerPrefs in
 // a file; WWW as the stats server, which no network reaches; and AndroidJavaObject as the Android
-// activity with its billing and ad SDK, which answers unpaid and without ads.
+// activity with its billing and ad SDK, which answers unpaid and without ads. Both log each call
+// through Debug.Log.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -71,6 +72,9 @@ namespace UnityEngine
             this.url = url;
             this.form = form;
             sent.Add(this);
+            var fields = new List<string>();
+            foreach (KeyValuePair<string, string> f in form.fields) fields.Add(f.Key + "=" + f.Value);
+            Debug.Log("WWW " + url + " " + string.Join("&", fields));
         }
 
         internal bool isDone { get { return true; } }
@@ -91,13 +95,21 @@ namespace UnityEngine
 
         public void Call(string methodName, params object[] args)
         {
-            calls.Add(methodName + "(" + string.Join(", ", args) + ")");
+            string call = methodName + "(" + string.Join(", ", args) + ")";
+            calls.Add(call);
             switch (methodName)
             {
-                case "userBuy": Engine.Answer(receiver, "PaySB", "unpaid"); break;
-                case "viewAdVideo": Engine.Answer(receiver, "ADClosed", "faild"); break;
-                case "viewInterstitialView": Engine.Answer(receiver, "noInterstitial", ""); break;
+                case "userBuy": Answer(call, "PaySB", "unpaid"); break;
+                case "viewAdVideo": Answer(call, "ADClosed", "faild"); break;
+                case "viewInterstitialView": Answer(call, "noInterstitial", ""); break;
+                default: Debug.Log("Android " + call); break;
             }
+        }
+
+        static void Answer(string call, string method, string argument)
+        {
+            Debug.Log("Android " + call + " -> " + method + "(" + argument + ")");
+            Engine.Answer(receiver, method, argument);
         }
 
         public T GetStatic<T>(string fieldName) { return (T)(object)new AndroidJavaObject(); }
