@@ -554,6 +554,20 @@ public class MapScene : Windows
         IGamePay._user.gameUseItem("53");
     }
 
+    /// <summary>
+    /// Closes the guide panel; a monthly card owner not yet served today then gets the monthly
+    /// notice, whichever key closed the guide.
+    /// </summary>
+    private void closeGuide()
+    {
+        GuidePanel.SetActive(false);
+        if (GameInfo.hasYueKa && !GameInfo.todayYK)
+        {
+            GameInfo.todayYK = true;
+            MonthlyCardPanel.SetActive(true);
+        }
+    }
+
     #region 控制事件
     //确定事件
     public override void addEventEnterBtn()
@@ -570,12 +584,7 @@ public class MapScene : Windows
         if (GuidePanel.activeSelf)
         {
             queDingMusic.Play();
-            GuidePanel.SetActive(false);
-            if (GameInfo.hasYueKa && !GameInfo.todayYK)
-            {
-                GameInfo.todayYK = true;
-                MonthlyCardPanel.SetActive(true);
-            }
+            closeGuide();
             return;
         }
 
@@ -716,12 +725,7 @@ public class MapScene : Windows
         }
         if (GuidePanel.activeSelf)
         {
-            GuidePanel.SetActive(false);
-            if (GameInfo.hasYueKa && !GameInfo.todayYK)
-            {
-                GameInfo.todayYK = true;
-                MonthlyCardPanel.SetActive(true);
-            }
+            closeGuide();
             return;
         }
         if (MonthlyCardPanel.activeSelf)
@@ -928,12 +932,7 @@ public class MapScene : Windows
 
         if (GuidePanel.activeSelf)
         {
-            GuidePanel.SetActive(false);
-            if (GameInfo.hasYueKa && !GameInfo.todayYK)
-            {
-                GameInfo.todayYK = true;
-                MonthlyCardPanel.SetActive(true);
-            }
+            closeGuide();
             return;
         }
 
