@@ -247,11 +247,11 @@ public class BattlefieldScene : Windows
                 {
                     touEnemy[i].gameObject.SetActive(true);
                     touEnemy[i].loadIconInfo(thisDirenInfo);
-                    // Count minus currentEnemy is the slot of the first beaten enemy. In the
+                    // Beaten enemies fill the slots from Count minus currentEnemy on. In the
                     // example, 4 - 1 = 3 marks the slot holding ids[0] as dead.
-                    if ((enemyNewXu.Count - currentEnemy) < touEnemy.Length)
+                    if (i >= enemyNewXu.Count - currentEnemy)
                     {
-                        touEnemy[enemyNewXu.Count - currentEnemy].die();
+                        touEnemy[i].die();
                     }
                 }
             }
@@ -678,6 +678,9 @@ public class BattlefieldScene : Windows
         {
             enemy.isAttackOver = false;
             createArmy();//战斗中，因为死亡切换任务，如果重新加载则失效！不能加载
+            // No living hero left: createArmy opened the revive page and stopped the battle.
+            if (!isBegin)
+                return;
             targeteFuZhi();
             armyInfo.setInfo(army);
             touArmy[0].huo();

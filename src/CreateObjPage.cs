@@ -5,6 +5,7 @@ using UnityEngine;
 public class CreateObjPage : MonoBehaviour {
 	private GameObject currentCreate;
 	private int type;
+	private int nextType;
 	public GameObject chengZhai;
 	public GameObject RecoverPrefab;
 	public GameObject heroPage;
@@ -49,14 +50,15 @@ public class CreateObjPage : MonoBehaviour {
 	private void setCurrentCreate(int _type)
 	{
 		dark.SetActive(true);
-		type=_type;
-		// Calls the public overload with no parameters, which reads type, so type has to be set
-		// before this point.
+		nextType=_type;
+		// Calls the public overload with no parameters, which takes nextType as type when it
+		// swaps the page, so keys meanwhile still reach the old page.
 		Invoke("setCurrentCreate",0.3f);
 	}
 	public void setCurrentCreate()
 	{
 		CancelInvoke("setCurrentCreate");
+		type=nextType;
 		if(currentCreate!=null)//销毁上一个界面
 		{
 			Destroy(currentCreate);
@@ -118,8 +120,7 @@ public class CreateObjPage : MonoBehaviour {
 	}
 	public void addEventdirectionBtn(string str)
 	{
-		// type changes at once, but currentCreate is only replaced 0.3s later, so during that gap
-		// the lookup runs on the old page and GetComponent can return null.
+		// type changes together with currentCreate, 0.3s after a page is chosen.
 		switch (type) {
 		case -1:
 			currentCreate.GetComponent<ChengZhaiPage>().addEventdirectionBtn(str);

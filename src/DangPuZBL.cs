@@ -80,8 +80,8 @@ public class DangPuZBL : MonoBehaviour {
         objs.Clear();
 
         int n = UserConfigure.userZBData.ZBPai.Count;
-        // Whole rows only; e.g. 12 items gives hang 2, so the down arrow stays hidden.
-        hang = n / 5;
+        // The last row's index; e.g. 12 or 15 items give hang 2, so the down arrow stays hidden.
+        hang = (n - 1) / 5;
         shang.SetActive(false);
         DownButton.SetActive(true);
         if (hang <= zhuanNum)
@@ -350,8 +350,8 @@ public class DangPuZBL : MonoBehaviour {
     void moveObj()
     {
         // Scrolls so that the cursor row lands zhuanNum rows from the top; e.g. row 4 moves the
-        // container up 264.
-        if (currentZB / 5 > 0)
+        // container up 264. Rows above zhuanNum need no scroll.
+        if (currentZB / 5 >= zhuanNum)
         {
             iTween.moveTo(Container.gameObject, 0.2f, 0, new Vector3(0, (currentZB / 5 - zhuanNum) * 132, 0));
         }

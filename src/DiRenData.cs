@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using LitJson;
 
 // 敌人数据管理类
-public class DiRenData : MonoBehaviour
+public class DiRenData
 {
     // key id value DiRenInfo
     public Dictionary<int, DiRenInfo> drop = new Dictionary<int, DiRenInfo>();

@@ -443,9 +443,8 @@ public class GameInfo
             str1 = str1 + jd.ToJson() + ",";
         }
 
-        // Strips the trailing comma. With no heroes there is no comma, LastIndexOf returns -1, and
-        // Remove throws.
-        string str2 = str1.Remove(str1.LastIndexOf(","), 1) + "]";
+        // Strips the trailing comma; with no heroes there is none, giving "[]".
+        string str2 = str1.TrimEnd(',') + "]";
 
         PlayerPrefs.SetString("UserHeroInfo", str2);
 
@@ -519,8 +518,8 @@ public class GameInfo
 
         string str5 = string.Empty;
 
-        // As with heroes, an empty map leaves no comma, and Remove with -1 throws.
-        str5 = str1.Remove(str1.LastIndexOf(","), 1) + "]";
+        // As with heroes, an empty map leaves no comma and gives "[]".
+        str5 = str1.TrimEnd(',') + "]";
 
         PlayerPrefs.SetString("UserMapInfo", str5);
     }
@@ -546,7 +545,7 @@ public class GameInfo
         }
         string str2 = string.Empty;
 
-        // This path alone handles an empty collection, giving "[]".
+        // An empty collection leaves no comma, giving "[]".
         if (str1.LastIndexOf(",") == -1)
         {
             str2 = str1 + "]";

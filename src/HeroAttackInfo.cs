@@ -369,8 +369,11 @@ public class HeroAttackInfo : MonoBehaviour {
 	public void setBuff(BuffInfo buff,int attackNum)
 	{
 		buffInfo = buff;
-		// typeLiangJi is the number of turns; a new buff replaces any active one.
+		// typeLiangJi is the number of turns; a new buff replaces any active one and its effect.
 		hasBuff = buffInfo.typeLiangJi;
+		buffXue = 0;
+		buffFang = 0;
+		buffAttack = 0;
 		switch(buffInfo.type)
 		{
 			case 3:

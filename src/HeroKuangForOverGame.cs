@@ -91,7 +91,7 @@ public class HeroKuangForOverGame : MonoBehaviour {
         }
         else{
             LoadPic.loadPic(diTu, PathAllStatic.zhuangBeiKuang+5);
-            LoadPic.loadPic(pinZhi, PathAllStatic.zhuangBeiKuang+5);
+            LoadPic.loadPic(pinZhi, PathAllStatic.pinZhiKuang2+5);
             LoadPic.loadPic(tu, "UI/otherPic/元宝");
             ietmName.text = GameInfo.ziColor("元宝+" + heroInfo.jiaZhi, 5);
             GameInfo.userGameInfo.yuanBao += heroInfo.jiaZhi;

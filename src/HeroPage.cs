@@ -145,6 +145,10 @@ public class HeroPage : MonoBehaviour {
                 btnOk.Play();
                 shuxing.setJingYan(100, 0);
                 yaoNum.text = "X" + GameInfo.userGameInfo.jingYanDan;
+                if (GameInfo.userGameInfo.jingYanDan == 0)
+                {
+                    btns[0].GetComponent<Button>().interactable = false;
+                }
             }else
             {
                 GameInfo.tanKuang(GameObject.Find("CreateObj").transform, "经验丹数量不足");

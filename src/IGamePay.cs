@@ -151,6 +151,8 @@ public class IGamePay : MonoBehaviour {
 			YuGlod = 0;
 			break;
 		case "closed":
+			if(YuGlod == 0)
+				break;
 			gameGetItem("39");
 			tanKuang("获得10元宝");
 			GameInfo.userGameInfo.yuanBao += 10;

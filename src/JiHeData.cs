@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using LitJson;
 
 //关卡数据管理类
-public class JiHeData:MonoBehaviour
+public class JiHeData
 {
     public Dictionary<int, JiHeInfo> drop = new Dictionary<int, JiHeInfo>();
 

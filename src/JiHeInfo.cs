@@ -1,7 +1,7 @@
 using UnityEngine;
 using LitJson;
 
-public class JiHeInfo:MonoBehaviour
+public class JiHeInfo
 {
 	public int id;
 	public string tieTu;//阵型贴图

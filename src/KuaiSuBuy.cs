@@ -56,7 +56,7 @@ public class KuaiSuBuy : MonoBehaviour
 			}
 			
 			// When YunBi covers the price, a confirmation box is shown. Otherwise pay starts at
-			// once and the panel closes.
+			// once and the panel closes, unless a gold exchange waits for this top-up.
 			if(type==0){
 				ItemsInfo items = GameInfo.getItemInfoForKey(key);
 				if(GameInfo.YunBi>=items.price){
@@ -67,7 +67,9 @@ public class KuaiSuBuy : MonoBehaviour
 					erCiQueRen.GetComponent<ErCiQueRenKuang>().setInfo(items,buy);
 				}else{
 					IGamePay._user.pay(key,buy);
-					quit();
+					if(bian==0){
+						quit();
+					}
 				}
 			}else{
 				buy();

@@ -41,7 +41,7 @@ public class ShuXingPage : MonoBehaviour {
     /// </summary>
     public void setJingYan(int num, int type)
     {
-        if (userInfo.exp + num >= GameConfigure.levelData.getLevelInfoForID(userInfo.dengJi).exp)
+        if (num != 0 && userInfo.exp + num >= GameConfigure.levelData.getLevelInfoForID(userInfo.dengJi).exp)
         {
             // A hero may not pass the team level. Experience is capped at one below the threshold,
             // and an item is spent only if it was not already there.

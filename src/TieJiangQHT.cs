@@ -147,12 +147,14 @@ public class TieJiangQHT : MonoBehaviour {
 			// gold.
 			int num1 = left.qiang1Btn();
 			switch(num1){
-			// Cases 0 and 1 leave isQiang true with the frame hidden, and nothing here clears it.
+			// Cases 0 and 1 upgrade nothing, so retAction refreshes the panel and clears isQiang.
 			case 0:
 				Debug.Log("强化一次返回：0");//位置出错
+				retAction();
 				break;
 			case 1://已经到最高等级
 				Debug.Log("强化到最高等级");
+				retAction();
 				break;
 			case 2://播放动画
 					Debug.Log("播放动画");
@@ -175,9 +177,11 @@ public class TieJiangQHT : MonoBehaviour {
 			switch(num2){
 			case 0:
 				Debug.Log("强化一次返回：0");//位置出错
+				retAction();
 				break;
 			case 1://已经到最高等级
 				Debug.Log("已经到最高等级");
+				retAction();
 					break;
 			case 2://金币不足但强化了
 					Debug.Log("金币不足但强化了");

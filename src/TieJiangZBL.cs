@@ -49,9 +49,8 @@ public class TieJiangZBL : MonoBehaviour {
 		objs.Clear();
 		int h1 = UserConfigure.userZBData.ZBPai.Count;
 		int	h2 = UserConfigure.userZBData.shenZB.Count;
-		// Integer division, so for example 12 items gives hang 2 and the partial last row is not
-		// counted.
-		hang=(h1+h2)/5;
+		// The last row's index, so for example 12 or 15 items give hang 2.
+		hang=(h1+h2-1)/5;
 		shang.SetActive(false);
 		scrollDownButton.SetActive(true);
 		if(hang<=zhuanNum){
@@ -194,9 +193,9 @@ public class TieJiangZBL : MonoBehaviour {
 
 	//移动装备栏
 	private void moveObj(){
-		// Scrolls 142 per row, which differs from the 132 cell spacing. It starts once the
-		// selection reaches row zhuanNum.
-		iTween.moveTo(listRoot.gameObject,0.2f,0f,new Vector3(0,(currentZB/5-zhuanNum)*142,0));
+		// Scrolls 132 per row, the cell spacing. It starts once the selection reaches row
+		// zhuanNum.
+		iTween.moveTo(listRoot.gameObject,0.2f,0f,new Vector3(0,(currentZB/5-zhuanNum)*132,0));
 	}
 	//取消选中
 	public void removeKuang(){

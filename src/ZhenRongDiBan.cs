@@ -112,8 +112,8 @@ public class ZhenRongDiBan : MonoBehaviour {
         }
     }
     /// <summary>
-    /// Refreshes the cards after a swap or auto-fill. Cards whose index reaches past heroPai are
-    /// destroyed and then dropped from the list.
+    /// Refreshes the cards after a swap or auto-fill, indexed as resetDiBan does. Cards whose
+    /// index reaches past heroPai are destroyed and then dropped from the list.
     /// </summary>
     public void xuanHouChongPai()
     {
@@ -122,7 +122,12 @@ public class ZhenRongDiBan : MonoBehaviour {
         {
             if (i < UserConfigure.userHeroData.heroPai.Count)
             {
-                if (i < currentZhenNum)
+                // An empty slot lists the heroes after the team, as in resetDiBan.
+                if (currentZhenNum >= GameInfo.heros.Count)
+                {
+                    zhenHeros[i].GetComponent<ZhenRongHero>().setInfo(GameInfo.heros.Count + i, currentZhenNum);
+                }
+                else if (i < currentZhenNum)
                 {
                     zhenHeros[i].GetComponent<ZhenRongHero>().setInfo(i, currentZhenNum);
                 }
@@ -156,7 +161,7 @@ public class ZhenRongDiBan : MonoBehaviour {
             kuang.SetActive(false);
         }
         // Keeps the cursor inside the shrunk list and scrolls the row to match.
-        if (currentHero > zhenHeros.Count - 1)
+        else if (currentHero > zhenHeros.Count - 1)
         {
             currentHero = zhenHeros.Count - 1;
             right.SetActive(false);

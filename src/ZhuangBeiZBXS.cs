@@ -26,7 +26,7 @@ public class ZhuangBeiZBXS : MonoBehaviour {
 		}
 		objs.Clear ();
 		int num = UserConfigure.userZBData.ZBPai.Count;
-		hang = num / 5;
+		hang = (num - 1) / 5;
 		shang.SetActive (false);
 		xia.SetActive (true);
 		if (hang <= zhuanNum) {

@@ -32,7 +32,7 @@ public class SkillInfo{
 	}
 }
 
-public class SkillData:MonoBehaviour{
+public class SkillData{
 	public Dictionary<int,SkillInfo> drop=new Dictionary<int, SkillInfo>();
 
 	public void resetInfo(JsonData data){

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using LitJson;
 
-public class ZBQHInfo:MonoBehaviour
+public class ZBQHInfo
 {
 	public int lv;
 	public int gold;
@@ -17,7 +17,7 @@ public class ZBQHInfo:MonoBehaviour
 	}
 }
 
-public class ZBQHData:MonoBehaviour
+public class ZBQHData
 {
 	public Dictionary<int,ZBQHInfo> drop=new Dictionary<int,ZBQHInfo>();
 

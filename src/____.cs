@@ -52,7 +52,7 @@ public class SceneInfo
 	}
 }
 
-public class SceneData:MonoBehaviour
+public class SceneData
 {
 	public Dictionary<int,SceneInfo> drop=new Dictionary<int, SceneInfo>();
 

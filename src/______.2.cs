@@ -231,7 +231,7 @@ public class UserHeroData{
 			daeC = dae.Count;
 		}
 		else { daeC = 5; }
-		// With no eligible heroes this stays empty, and the matrix becomes a single empty string.
+		// With no eligible heroes this stays empty, and so does the matrix.
 		string oai="";
 		for (int u = 0; u < daeC; u++)
 		{
@@ -242,7 +242,7 @@ public class UserHeroData{
 				oai+=dae[u].hero.id;
 			}
 		}
-		GameInfo.userGameInfo.matrix=oai.Split(',');
+		GameInfo.userGameInfo.matrix=oai.Split(new char[]{','},System.StringSplitOptions.RemoveEmptyEntries);
 	}
 
 	/// <summary>
@@ -259,6 +259,7 @@ public class UserHeroData{
 				heroPai.Add(tempA);
 			}
 		}
+		int zhenCount=heroPai.Count;
 		bool temp=false;
 		foreach(UserHeroInfo item in drop.Values){
 			temp=false;
@@ -270,9 +271,8 @@ public class UserHeroData{
 			if(temp){
 				continue;
 			}
-			// The search starts at length, the matrix count. If some matrix ids had no hero, it
-			// starts past the true end of the formation block.
-			for(int i=length;i<heroPai.Count;i++){
+			// The search starts after the formation heroes found above.
+			for(int i=zhenCount;i<heroPai.Count;i++){
 				if(heroPai[i].hero.pinZhi>item.hero.pinZhi){
 					continue;
 				}else if(heroPai[i].hero.pinZhi==item.hero.pinZhi){

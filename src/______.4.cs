@@ -51,7 +51,7 @@ public class UserMapInfo{
 	}
 }
 
-public class UserMapData:MonoBehaviour{
+public class UserMapData{
 	public Dictionary<int,UserMapInfo> map=new Dictionary<int,UserMapInfo>();
 
 

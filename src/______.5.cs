@@ -20,7 +20,7 @@ public class UserGameInfo{
 	public void resetInfo(JsonData data){
 		Id=int.Parse(data["Id"].ToString());
 		// Matrix holds hero ids as strings; the auto-pick writes it back.
-		matrix=data["matrix"].ToString().Split(',');
+		matrix=data["matrix"].ToString().Split(new char[]{','},System.StringSplitOptions.RemoveEmptyEntries);
 		glod=int.Parse(data["glod"].ToString());
 		yuanBao=int.Parse(data["yuanBao"].ToString());
 		name=data["name"].ToString();

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 using LitJson;
 
-public class LevelInfo:MonoBehaviour
+public class LevelInfo
 {
 	public int lv;
 	public int exp;
@@ -14,7 +14,7 @@ public class LevelInfo:MonoBehaviour
 	}
 }
 
-public class LevelData:MonoBehaviour
+public class LevelData
 {
 	public Dictionary<int,LevelInfo> drop=new Dictionary<int,LevelInfo>();
 

@@ -91,6 +91,11 @@ public class BattleTests : GameTest
         while (Strike(battle.attackCon, "miss")) { }
         RunUntil(() => battle.fuHuoPage.activeSelf);
         Assert.Contains("全军覆没，是否花费299元宝复活全部武将？", player.Texts());
+        float pointer = battle.attackCon.kong.transform.localPosition.x;
+        player.Wait(1);
+        Assert.Equal(pointer, battle.attackCon.kong.transform.localPosition.x);   // the bar stays stopped
+        Assert.Equal(0, battle.touArmy[0].hp.value);
+        Assert.NotEqual(Color.white, battle.touArmy[0].tu.color);
 
         player.Press("enter");   // 放弃
         Assert.Contains("战斗失败", player.Texts());
@@ -235,6 +240,36 @@ public class BattleTests : GameTest
 
         Strike(battle.attackCon, "miss");
         RunUntil(() => battle.enemy != null && battle.enemy.name == "黄巾头目");
+    }
+
+    [Fact]
+    public void EveryBeatenEnemyOfTheGroupShowsDeadOnItsPortrait()
+    {
+        Fight(99, () =>
+        {
+            GameConfigure.jiHeData.getJiHeInfoForID(90001).diRens = new[] { "2001", "2003", "2002" };
+            GameConfigure.diRenData.getDiRenInfoForID(2001).hp = 1;
+            GameConfigure.diRenData.getDiRenInfoForID(2003).hp = 1;
+        });
+        Strike(battle.attackCon, "red");
+        RunUntil(() => battle.enemy != null && battle.enemy.name == "山贼");
+        Strike(battle.attackCon, "red");
+        RunUntil(() => battle.enemy != null && battle.enemy.name == "黄巾头目");
+
+        Assert.Equal(new[] { 1f, 0f, 0f }, new[] { battle.touEnemy[0].hp.value, battle.touEnemy[1].hp.value, battle.touEnemy[2].hp.value });
+    }
+
+    [Fact]
+    public void ANewBuffReplacesTheOldOnesEffect()
+    {
+        LoadJsonInfo.LoadJson();
+        HeroAttackInfo unit = Build.Add<HeroAttackInfo>(Build.Obj("unit"));
+        unit.setInfo(GameConfigure.diRenData.getDiRenInfoForID(2001));
+        unit.setBuff(GameConfigure.buffData.getSceneInfoForID(5002), 60);   // defence -30%
+        unit.setBuff(GameConfigure.buffData.getSceneInfoForID(5005), 60);   // attack +20%
+
+        Assert.Equal(0, unit.buffFang);
+        Assert.Equal(14, unit.buffAttack);
     }
 
     [Theory]

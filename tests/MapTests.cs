@@ -249,4 +249,14 @@ public class MapTests : GameTest
         Assert.NotNull(UserConfigure.userHeroData.getUserHeroInfoForHero(900234));
         Assert.Equal(110013, UserConfigure.userZBData.ZB.Values.Single().ZBId.ID);
     }
+
+    [Fact]
+    public void SavingWithNoHeroesOrMapsWritesEmptyLists()
+    {
+        GameInfo.setUserHeroInfo();
+        GameInfo.setUserMapInfo();
+
+        Assert.Equal("[]", PlayerPrefs.GetString("UserHeroInfo"));
+        Assert.Equal("[]", PlayerPrefs.GetString("UserMapInfo"));
+    }
 }

@@ -133,6 +133,18 @@ public class ShopTests : GameTest
         Assert.Contains("\"ZBId\":\"110013\",\"dengJi\":\"2\"", Saved("UserZBInfo"));
     }
 
+    [Fact]
+    public void AnUpgradeThatCannotApplyLeavesTheTableFreeToClose()
+    {
+        UserZBInfo sword = null;
+        Open(6, 5000, 0, 2, () => sword = Gear(110013, 3));
+        Keys("down", "enter", "enter");
+        Assert.Equal(3, sword.dengJi);
+
+        Keys("esc");
+        Assert.DoesNotContain(player.Texts(), t => t.StartsWith("qiang1Zi"));
+    }
+
     [Theory]
     [InlineData(100000, 5, 98500, "zi2: 消耗金币：1500")]
     [InlineData(650, 3, 50, "zi3: 消耗金币：600")]
@@ -186,6 +198,17 @@ public class ShopTests : GameTest
         Keys("esc", "esc");
         Assert.DoesNotContain("110001", Saved("UserZBInfo"));
         Assert.Contains("\"glod\":\"5300\"", Saved("UserGameInfo"));
+    }
+
+    [Fact]
+    public void SellingTheLastPieceOfTheThirdRowKeepsTheGridInPlace()
+    {
+        Open(7, 0, 0, 1, () => { for (int i = 0; i < 11; i++) Gear(110001, 0); });
+        DangPuZBL grid = GameObject.Find("DangPuPage(Clone)").GetComponent<DangPuPage>().ListPanel;
+        Keys("down", "down", "enter", "enter");
+
+        Assert.Equal(10, UserConfigure.userZBData.ZB.Count);
+        Assert.Equal(Vector3.zero, grid.Container.localPosition);
     }
 
     [Fact]
