@@ -1,5 +1,4 @@
 using UnityEngine;
-using CombatConfig;
 using LitJson;
 /// <summary>
 /// Gear screen with three rows: hero picker (0), the equip-all / remove-all / exit buttons (1), and
