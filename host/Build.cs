@@ -102,8 +102,8 @@ static class Build
     /// <summary>Buttons named after their labels, side by side; the tool's frame starts on the first.</summary>
     internal static BtnChangeTool Buttons(BtnChangeTool tool, params string[] names)
     {
-        tool.buttons = Objs(tool, names);
-        foreach (GameObject b in tool.buttons) Add<Button>(b);
+        tool.btns = Objs(tool, names);
+        foreach (GameObject b in tool.btns) Add<Button>(b);
         if (tool.kuang == null) tool.kuang = Obj("kuang", tool);
         return tool;
     }

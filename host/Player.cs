@@ -136,8 +136,8 @@ internal sealed class Player
             if (text != null && text.text != "")
                 lines.Add(new KeyValuePair<object, string>(text, (go.name == "label" ? "" : go.name + ": ") + Plain(text.text)));
             BtnChangeTool tool = go.GetComponent<BtnChangeTool>();
-            if (tool != null && tool.currentNum < tool.buttons.Length && tool.kuang.activeSelf)
-                lines.Add(new KeyValuePair<object, string>(tool, "▶ " + tool.buttons[tool.currentNum].name));
+            if (tool != null && tool.currentNum < tool.btns.Length && tool.kuang.activeSelf)
+                lines.Add(new KeyValuePair<object, string>(tool, "▶ " + tool.btns[tool.currentNum].name));
             string frame = Frame(go);
             if (frame != null) lines.Add(new KeyValuePair<object, string>(go, "▶ " + frame));
             AttackController bar = go.GetComponent<AttackController>();

@@ -88,7 +88,7 @@ static partial class Prefabs
         string[] labels = new string[7];
         for (int i = 0; i < 7; i++) labels[i] = "第" + (i + 1) + "天 " + rewards[i];
         BtnChangeTool tool = Buttons(days, labels);
-        Add<BtnAllJiHe>(days).btns = Array.ConvertAll(tool.buttons, b => b.GetComponent<Button>());
+        Add<BtnAllJiHe>(days).btns = Array.ConvertAll(tool.btns, b => b.GetComponent<Button>());
         return days;
     }
 

@@ -83,7 +83,7 @@ static partial class Scenes
         Fill(guide);
         // A column (up and down move along it), the close button under its last entry.
         Buttons(guide.btns, "去抽奖", "买礼包", "去铁匠", "看广告").type = 1;
-        for (int i = 0; i < 4; i++) guide.btns.buttons[i].transform.localPosition = new Vector3(0, -i * 100, 0);
+        for (int i = 0; i < 4; i++) guide.btns.btns[i].transform.localPosition = new Vector3(0, -i * 100, 0);
         guide.btnKuang.transform.localPosition = new Vector3(0, -400, 0);
         Label("▶ 关闭", guide.btnKuang);
         Label("战斗失败了，提升实力再来吧", guide);

@@ -1,14 +1,13 @@
 using UnityEngine;
 using System.Collections.Generic;
 /// <summary>
-/// Moves the highlight frame kuang onto the selected entry of buttons. Owners read currentNum as
+/// Moves the highlight frame kuang onto the selected entry of btns. Owners read currentNum as
 /// the chosen option.
 /// </summary>
 public class BtnChangeTool : MonoBehaviour
 {
 	public GameObject kuang;
-	public GameObject[] buttons;
-	public GameObject[] btns{get{return buttons;}}
+	public GameObject[] btns;
 	public int currentNum =0;
 	public int type = 0;
 	static Dictionary<string ,int > be;
@@ -46,7 +45,7 @@ public class BtnChangeTool : MonoBehaviour
 				if(currentNum<0){
 					currentNum=0;
 				}
-				if(!buttons[currentNum].activeSelf){
+				if(!btns[currentNum].activeSelf){
 					currentNum--;
 				}
 				if(currentNum<0){
@@ -54,17 +53,17 @@ public class BtnChangeTool : MonoBehaviour
 				}
 				break;
 			// Right clamps at the last entry. If that entry is inactive, the skip steps past the
-			// end and wraps to 0. With 3 buttons and buttons[2] inactive, moving right from 2
+			// end and wraps to 0. With 3 buttons and btns[2] inactive, moving right from 2
 			// lands on 0.
 			case "right":
 				currentNum++;
-				if(currentNum ==buttons.Length){
-					currentNum=buttons.Length-1;
+				if(currentNum ==btns.Length){
+					currentNum=btns.Length-1;
 				}
-				if(!buttons[currentNum].activeSelf){
+				if(!btns[currentNum].activeSelf){
 					currentNum++;
 				}
-				if(currentNum ==buttons.Length){
+				if(currentNum ==btns.Length){
 					currentNum=0;
 				}
 				break;
@@ -85,7 +84,7 @@ public class BtnChangeTool : MonoBehaviour
 	}
 	public void kuangChange (int num)
 	{
-		kuang.transform.localPosition =buttons[num].transform.localPosition;
+		kuang.transform.localPosition =btns[num].transform.localPosition;
 	}
 	
 }
