@@ -5,7 +5,7 @@ using static Build;
 
 static partial class Prefabs
 {
-    /// <summary>J21: six goods on a strip (images are their highlights), the return row, the top-up prompt and the notice.</summary>
+    /// <summary>The shop: six goods on a strip (images are their highlights), the return row, the top-up prompt and the notice.</summary>
     internal static GameObject Shop()
     {
         ShopPage page = Add<ShopPage>(Obj("ShopPage"));
@@ -28,7 +28,7 @@ static partial class Prefabs
         return page.gameObject;
     }
 
-    /// <summary>J22: the detail view, the equipment grid, the bulk row with its result (tip4) and the upgrade table.</summary>
+    /// <summary>The blacksmith: the detail view, the equipment grid, the bulk row with its result (tip4) and the upgrade table.</summary>
     internal static GameObject Blacksmith()
     {
         TieJiangPage page = Make<TieJiangPage>("TieJiangPage");
@@ -63,7 +63,7 @@ static partial class Prefabs
         return page.gameObject;
     }
 
-    /// <summary>J23: the detail panel, the unworn equipment grid, the sell row, the confirm box, the quality choice and the bulk result.</summary>
+    /// <summary>The pawnshop: the detail panel, the unworn equipment grid, the sell row, the confirm box, the quality choice and the bulk result.</summary>
     internal static GameObject Pawnshop()
     {
         DangPuPage page = Add<DangPuPage>(Obj("DangPuPage"));
@@ -113,7 +113,7 @@ static partial class Prefabs
         return page.gameObject;
     }
 
-    /// <summary>J24: the pack, points and monthly card entries, the return row.</summary>
+    /// <summary>The discounts: the pack, points and monthly card entries, the return row.</summary>
     internal static GameObject Discount()
     {
         YouHuiPage page = Make<YouHuiPage>("YouHuiPage");
@@ -129,7 +129,7 @@ static partial class Prefabs
         return page.gameObject;
     }
 
-    /// <summary>J25: the two ad buttons and the return row.</summary>
+    /// <summary>Free yuanbao: the two ad buttons and the return row.</summary>
     internal static GameObject FreeYuanBao()
     {
         SongYuanBaoPage page = Make<SongYuanBaoPage>("SongYuanBaoPage");

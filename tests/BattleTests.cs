@@ -1,4 +1,4 @@
-// J12-J14: the fight and the chest played through the host's scenes, then the rules they rest on.
+// The fight and the chest played through the host's scenes, then the rules they rest on.
 // The pointer is stopped as a player would: frames run until it is well inside the wanted zone,
 // then Enter. Rolls (the enemy's band, buff chances, drops) are forced with a fixed roll.
 using System;
@@ -59,7 +59,7 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void J12_RedStrikesBeatBothEnemiesInOrderAndTheWinIsSavedAndShownOnTheMap()
+    public void RedStrikesBeatBothEnemiesInOrderAndTheWinIsSavedAndShownOnTheMap()
     {
         Fight(99);   // the enemy always casts its skill; no buff lands; drops roll the first row
         Strike(battle.attackCon, "red");
@@ -85,7 +85,7 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void J13_MissesLoseTheFightAndTheFreeRetreatHealsAndGoesToTheSiwangMap()
+    public void MissesLoseTheFightAndTheFreeRetreatHealsAndGoesToTheSiwangMap()
     {
         Fight(50);   // the enemy always attacks: 55 a hit
         while (Strike(battle.attackCon, "miss")) { }
@@ -110,7 +110,7 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void J13_ThePaidReviveRefillsEveryHeroAndTheFightGoesOn()
+    public void ThePaidReviveRefillsEveryHeroAndTheFightGoesOn()
     {
         Fight(50, () => { GameInfo.userGameInfo.yuanBao = 300; Hero(100001).hp = 1; });
         while (Strike(battle.attackCon, "miss")) { }
@@ -128,7 +128,7 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void J13_ThePaidRestartCosts199AndGoesBackToTheMapStartHealed()
+    public void ThePaidRestartCosts199AndGoesBackToTheMapStartHealed()
     {
         Fight(50, () => { GameInfo.userGameInfo.yuanBao = 199; Hero(100001).hp = 1; });
         while (Strike(battle.attackCon, "miss")) { }
@@ -145,7 +145,7 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void J13_ShortYuanbaoForTheReviveOpensTheQuickBuyBoxWhosePurchaseIsUnpaid()
+    public void ShortYuanbaoForTheReviveOpensTheQuickBuyBoxWhosePurchaseIsUnpaid()
     {
         Fight(50, () => { GameInfo.userGameInfo.yuanBao = 298; Hero(100001).hp = 1; });
         while (Strike(battle.attackCon, "miss")) { }
@@ -164,7 +164,7 @@ public class BattleTests : GameTest
     }
 
     [Fact]
-    public void J13_EscMidFightOpensTheExitPageAndGivingUpShowsTheLosePage()
+    public void EscMidFightOpensTheExitPageAndGivingUpShowsTheLosePage()
     {
         Fight(50);
         player.Press("esc");
@@ -181,7 +181,7 @@ public class BattleTests : GameTest
     [InlineData("red", 5400, 8)]      // double gold, exp and counts: two drops of 凝血丹 X4
     [InlineData("yellow", 5200, 4)]
     [InlineData("miss", 5000, 0)]
-    public void J14_TheChestPaysByTheZoneAndEnterGoesBackToTheMap(string zone, int gold, int potions)
+    public void TheChestPaysByTheZoneAndEnterGoesBackToTheMap(string zone, int gold, int potions)
     {
         NewGame();
         GameInfo.dropId = 1000101;

@@ -1,5 +1,5 @@
 // The home screen (HomeScene): the daily login reward, the menu, the way to the map and quitting.
-// J1, the first start, is StartTests.J1_FirstStartShowsTheNoticeAndWritesTheNewSave.
+// The first start is StartTests.FirstStartShowsTheNoticeAndWritesTheNewSave.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +12,7 @@ public class HomeTests : GameTest
     static string Yesterday() { return DateTime.Now.AddDays(-1).ToString("yyyy:MM:dd"); }
 
     [Fact]
-    public void J2_ClosingTheNoticeOffersTodaysRewardOnceAndEnterClaimsIt()
+    public void ClosingTheNoticeOffersTodaysRewardOnceAndEnterClaimsIt()
     {
         NewGame();
         Assert.Contains("七日登录奖励", player.Texts());
@@ -35,7 +35,7 @@ public class HomeTests : GameTest
     [Theory]
     [InlineData(1, "▶ 第2天 280元宝", "获得280元宝", 280, 0)]
     [InlineData(7, "▶ 第1天 凝血丹X3", "获得凝血丹X3", 0, 3)]
-    public void J2_ALaterDateOffersTheNextDaysReward(int claimed, string offered, string popup, int yuanBao, int yao1)
+    public void ALaterDateOffersTheNextDaysReward(int claimed, string offered, string popup, int yuanBao, int yao1)
     {
         PlayerPrefs.SetInt("user7LiBao", claimed);
         PlayerPrefs.SetString("TimeSystem", Yesterday());
@@ -55,7 +55,7 @@ public class HomeTests : GameTest
     }
 
     [Fact]
-    public void J3_StartGoesThroughLoadingToTheMapAndExitAsksBeforeQuitting()
+    public void StartGoesThroughLoadingToTheMapAndExitAsksBeforeQuitting()
     {
         var seen = new List<string>();
         var home = new Player(seen.Add);
@@ -78,7 +78,7 @@ public class HomeTests : GameTest
     }
 
     [Fact]
-    public void J3_EscOpensTheExitBoxAndItsSecondButtonQuitsWithTheEndReport()
+    public void EscOpensTheExitBoxAndItsSecondButtonQuitsWithTheEndReport()
     {
         NewGame();
         player.Press("enter");

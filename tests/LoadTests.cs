@@ -1,4 +1,4 @@
-// J1's loading: the tables from src/Resources/Info and the fresh save, read back.
+// The first start's loading: the tables from src/Resources/Info and the fresh save, read back.
 using Xunit;
 
 public class LoadTests : GameTest

@@ -33,7 +33,7 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void J4_TheStartPanelHoldsInputUntilItEndsAndTheInfoBarShowsThePlayer()
+    public void TheStartPanelHoldsInputUntilItEndsAndTheInfoBarShowsThePlayer()
     {
         NewGame();
         player.Press("enter");
@@ -56,7 +56,7 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void J5_ArrowsMoveOneCellEdgesAndObstaclesStopAndVisitedCellsAreSaved()
+    public void ArrowsMoveOneCellEdgesAndObstaclesStopAndVisitedCellsAreSaved()
     {
         OnTheMap();
         Keys("esc", "up", "down", "right", "down", "left");
@@ -67,7 +67,7 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void J6_AnEnemyCellOpensItsBattleAndABeatenEnemyIsGone()
+    public void AnEnemyCellOpensItsBattleAndABeatenEnemyIsGone()
     {
         OnTheMap();
         Keys("esc", "right", "right");
@@ -103,7 +103,7 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void J7_AChestCellOpensItsDropAndATakenChestIsGone()
+    public void AChestCellOpensItsDropAndATakenChestIsGone()
     {
         OnTheMap();
         Keys("esc", "right", "down", "right");
@@ -120,7 +120,7 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void J8_TheStartCellOffersTheMapBeforeAndTheEndCellTheNext()
+    public void TheStartCellOffersTheMapBeforeAndTheEndCellTheNext()
     {
         OnTheMap();
         Keys("esc", "right", "left");
@@ -142,7 +142,7 @@ public class MapTests : GameTest
     [InlineData(100, 200, "tishi: 回复需要花费125元宝", 300, 75, null)]
     [InlineData(100, 100, "tishi: 回复需要花费125元宝", 100, 100, "userBuy(30, 元宝组合（大）)")]
     [InlineData(300, 0, "title: 首充礼包", 300, 0, "userBuy(9.9, 首充礼包)")]
-    public void J9_AfterABattleTheHurtAreHealedForYuanbaoOrAPackIsOffered(int hp, int yuanBao, string offer, int hpAfter, int yuanBaoAfter, string bought)
+    public void AfterABattleTheHurtAreHealedForYuanbaoOrAPackIsOffered(int hp, int yuanBao, string offer, int hpAfter, int yuanBaoAfter, string bought)
     {
         NewGame();
         player.Press("enter");
@@ -167,7 +167,7 @@ public class MapTests : GameTest
     [InlineData(2, "UIScene", 6, null)]
     [InlineData(3, "MapScene", -1, "textView: 暂时木有广告了")]
     [InlineData(4, "MapScene", -1, null)]
-    public void J10_AfterALostBattleTheConsumeGuideOffersItsFourWays(int downs, string scene, int page, string seen)
+    public void AfterALostBattleTheConsumeGuideOffersItsFourWays(int downs, string scene, int page, string seen)
     {
         NewGame();
         player.Press("enter");
@@ -188,7 +188,7 @@ public class MapTests : GameTest
     [InlineData("enter")]
     [InlineData("right")]
     [InlineData("esc")]
-    public void J10_AMonthlyCardOwnerGetsTheMonthlyNoticeAfterTheGuide(string closeGuide)
+    public void AMonthlyCardOwnerGetsTheMonthlyNoticeAfterTheGuide(string closeGuide)
     {
         PlayerPrefs.SetString("YueKa", System.DateTime.Now.AddDays(-3).ToString("yyyy:MM:dd"));
         OnTheMap();
@@ -204,7 +204,7 @@ public class MapTests : GameTest
     [Theory]
     [InlineData("enter", "UIScene", "glod: 5000")]
     [InlineData("esc", "HomeScene", "▶ 开始游戏")]
-    public void J11_EnterGoesToTheCityAndEscHome(string key, string scene, string seen)
+    public void EnterGoesToTheCityAndEscHome(string key, string scene, string seen)
     {
         OnTheMap();
         Keys("esc", key);
@@ -226,7 +226,7 @@ public class MapTests : GameTest
     }
 
     [Fact]
-    public void J26_ASecondRunOnTheSameSaveResumesWhereTheFirstLeft()
+    public void ASecondRunOnTheSameSaveResumesWhereTheFirstLeft()
     {
         OnTheMap();
         Keys("esc", "right", "down");

@@ -1,4 +1,4 @@
-// J21-J25: the shop, blacksmith, pawnshop, discount and free yuanbao pages of the city, played
+// The shop, blacksmith, pawnshop, discount and free yuanbao pages of the city, played
 // through UIScene key by key, and the prices, upgrade costs, level cap and sale prices they rest on.
 using System.Linq;
 using UnityEngine;
@@ -36,7 +36,7 @@ public class ShopTests : GameTest
     static int[] GearIds() { return UserConfigure.userZBData.ZB.Values.Select(g => g.ZBId.ID).OrderBy(i => i).ToArray(); }
 
     [Fact]
-    public void J21_ShopExchangesYuanbaoForGoldAndTopsUpThroughBilling()
+    public void ShopExchangesYuanbaoForGoldAndTopsUpThroughBilling()
     {
         Open(5, 5000, 100);
 
@@ -102,7 +102,7 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void J22_BlacksmithUpgradesUpToTheTeamLevelAndShortGoldOpensTheQuickBuy()
+    public void BlacksmithUpgradesUpToTheTeamLevelAndShortGoldOpensTheQuickBuy()
     {
         UserZBInfo sword = null;
         Open(6, 150, 450, 2, () => sword = Gear(110013, 0));
@@ -180,7 +180,7 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void J23_PawnshopSellsThePickedPieceAfterConfirmation()
+    public void PawnshopSellsThePickedPieceAfterConfirmation()
     {
         Open(7, 5000, 0, 1, () => { Gear(110013, 0); Gear(110001, 3); });
         Assert.Contains("SellPriceText: 卖出价格：200", player.Texts());
@@ -240,7 +240,7 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void J24_DiscountSellsThePackThroughBillingAndGivesThePointsReward()
+    public void DiscountSellsThePackThroughBillingAndGivesThePointsReward()
     {
         Open(8, 0, 0, 1, () => { GameInfo.yhczlbID = 2; GameInfo.yuanBaoJF = 300; });
         Assert.Contains("lbName: 神兵礼包", player.Texts());
@@ -301,7 +301,7 @@ public class ShopTests : GameTest
     }
 
     [Fact]
-    public void J25_FreeYuanbaoAdsAnswerThatThereIsNoAd()
+    public void FreeYuanbaoAdsAnswerThatThereIsNoAd()
     {
         Open(9, 0, 0);
 

@@ -6,7 +6,7 @@ using Xunit;
 public class StartTests : GameTest
 {
     [Fact]
-    public void J1_FirstStartShowsTheNoticeAndWritesTheNewSave()
+    public void FirstStartShowsTheNoticeAndWritesTheNewSave()
     {
         player.Load("HomeScene");
 
@@ -17,7 +17,7 @@ public class StartTests : GameTest
     }
 
     [Fact]
-    public void J27_APurchaseIsAnsweredUnpaidAndGrantsNothing()
+    public void APurchaseIsAnsweredUnpaidAndGrantsNothing()
     {
         NewGame();
         player.Press("enter");
@@ -32,7 +32,7 @@ public class StartTests : GameTest
     }
 
     [Fact]
-    public void J28_TheBeginReportCarriesYuanbaoAndLevelAndTheSignInReachesAnalytics()
+    public void TheBeginReportCarriesYuanbaoAndLevelAndTheSignInReachesAnalytics()
     {
         player.Load("HomeScene");
 
