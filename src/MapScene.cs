@@ -274,7 +274,7 @@ public class MapScene : Windows
     /// </summary>
     private void huiFuTanKuang()
     {
-        bool isAllKill = false;//是否有死人
+        bool hasSiRen = false;//是否有死人
         bool isHP50 = false;//是否有血低于一半
         int num = 0;//死人数量
         for (int i = 0; i < GameInfo.heros.Count; i++)
@@ -283,7 +283,7 @@ public class MapScene : Windows
             // least as many entries as GameInfo.heros.
             if (infoViewUI.touXiang[i].hp.value == 0)//死人
             {
-                isAllKill = true;
+                hasSiRen = true;
                 num += 1;
             }
             else if (infoViewUI.touXiang[i].hp.value < 0.5f)//血低于一般
@@ -292,7 +292,7 @@ public class MapScene : Windows
                 GameInfo.isTanHaos[0] = true;
             }
         }
-        if (isAllKill)
+        if (hasSiRen)
         {
             QuickReviveDialog.gameObject.SetActive(true);
             QuickReviveDialog.setType(num);
@@ -390,9 +390,9 @@ public class MapScene : Windows
             if (!isDrop && drop[i].Length == 3)//3个参数才会绘制
             {
                 DropInfo dInfo = GameConfigure.dropData.getDropInfoForID(int.Parse(drop[i][2]));
-                GameObject hpPrefab = Instantiate(Resources.Load(PathAllStatic.hero + dInfo.tieTu, typeof(GameObject)) as GameObject);
-                hpPrefab.transform.position = posFormula(int.Parse(drop[i][0]), int.Parse(drop[i][1]), 0.1f) - new Vector3(0.38f, 0.54f, 0) + new Vector3(0.2f,0);
-                hpPrefab.transform.localScale = new Vector3(1f, 1f, 1);
+                GameObject dropPrefab = Instantiate(Resources.Load(PathAllStatic.hero + dInfo.tieTu, typeof(GameObject)) as GameObject);
+                dropPrefab.transform.position = posFormula(int.Parse(drop[i][0]), int.Parse(drop[i][1]), 0.1f) - new Vector3(0.38f, 0.54f, 0) + new Vector3(0.2f,0);
+                dropPrefab.transform.localScale = new Vector3(1f, 1f, 1);
             }
         }
 
@@ -422,10 +422,10 @@ public class MapScene : Windows
             }
         }
         //传送阵
-        GameObject ghPrefab1 = Instantiate(Resources.Load("Scenes/sucai/chuansong0100", typeof(GameObject)) as GameObject);
-        ghPrefab1.transform.position = posFormula(int.Parse(mapInfo.scene.start[0]), int.Parse(mapInfo.scene.start[1]), 0.1f) + new Vector3(0, 0.45f, 0) ;
-        GameObject ghPrefab2 = Instantiate(Resources.Load("Scenes/sucai/chuansong0101", typeof(GameObject)) as GameObject);
-        ghPrefab2.transform.position = posFormula(int.Parse(endPos[0]), int.Parse(endPos[1]), 0.1f) + new Vector3(0, 0.45f, 0);
+        GameObject startChuanSong = Instantiate(Resources.Load("Scenes/sucai/chuansong0100", typeof(GameObject)) as GameObject);
+        startChuanSong.transform.position = posFormula(int.Parse(mapInfo.scene.start[0]), int.Parse(mapInfo.scene.start[1]), 0.1f) + new Vector3(0, 0.45f, 0) ;
+        GameObject endChuanSong = Instantiate(Resources.Load("Scenes/sucai/chuansong0101", typeof(GameObject)) as GameObject);
+        endChuanSong.transform.position = posFormula(int.Parse(endPos[0]), int.Parse(endPos[1]), 0.1f) + new Vector3(0, 0.45f, 0);
     }
     //行走判断
     private bool DetectionXingZou(string mX, string mY)
