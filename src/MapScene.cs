@@ -397,10 +397,10 @@ public class MapScene : Windows
         }
 
         //迷雾
-        for (int i = 0; i < 14; i++)
+        for (int i = 0; i < mapX; i++)
         {
             miWu.Add(new List<GameObject>());
-            for (int j = 0; j < 14; j++)
+            for (int j = 0; j < mapY; j++)
             {
                 miWu[i].Add(null);
                 // Obstacles, visited cells and the start cell stay fog-free.
