@@ -131,19 +131,19 @@ public class HomeScene : Windows {
 			}
 			GameInfo.setUserCZLBId();
 			Debug.Log(user7LiBao);
-			GameObject dlqr2;
+			GameObject dl7rObj;
 			if(user7LiBao > 6)
 			{
-				dlqr2 = Instantiate(Resources.Load(PathAllStatic.tanChuPath + dl7rs[1], typeof(GameObject))) as GameObject;
+				dl7rObj = Instantiate(Resources.Load(PathAllStatic.tanChuPath + dl7rs[1], typeof(GameObject))) as GameObject;
 			}
 			else
 			{
-				dlqr2 = Instantiate(Resources.Load(PathAllStatic.tanChuPath + dl7rs[0], typeof(GameObject))) as GameObject;
+				dl7rObj = Instantiate(Resources.Load(PathAllStatic.tanChuPath + dl7rs[0], typeof(GameObject))) as GameObject;
 			}
-			dlqr2.transform.parent = GameObject.Find("Canvas").transform;
-			dlqr2.transform.localPosition = Vector3.zero;
-			dlqr2.transform.localScale = Vector3.one;
-			dl7r = dlqr2.GetComponent<BtnChangeTool>();
+			dl7rObj.transform.parent = GameObject.Find("Canvas").transform;
+			dl7rObj.transform.localPosition = Vector3.zero;
+			dl7rObj.transform.localScale = Vector3.one;
+			dl7r = dl7rObj.GetComponent<BtnChangeTool>();
 			int currentNum = user7LiBao%7;
 			dl7r.setCurrentNum((currentNum));
 			for(int i = 0; i < 7; i++)
@@ -225,8 +225,7 @@ public class HomeScene : Windows {
 		if(exit.activeSelf)
 		{
 			btnMusic.Play();
-			int tt = exit.GetComponent<BtnChangeTool>().addEventEnterBtn();
-			if(tt == 0)
+			if(exit.GetComponent<BtnChangeTool>().addEventEnterBtn() == 0)
 			{
 				exit.SetActive(false);
 			}
