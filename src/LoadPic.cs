@@ -9,9 +9,8 @@ public class LoadPic
 	public static void loadPic (Image pic,string url)
 	{
 		pic.sprite= null;
-		Texture2D tag = Resources.Load(url, typeof(Texture2D)) as Texture2D;
+		Texture2D texture = Resources.Load(url, typeof(Texture2D)) as Texture2D;
 		
-		Sprite mySprite = Sprite.Create(tag,new Rect(0,0,tag.width,tag.height),new Vector2(0,0));
-		pic.sprite = mySprite;
+		pic.sprite = Sprite.Create(texture,new Rect(0,0,texture.width,texture.height),new Vector2(0,0));
 	}
 }
