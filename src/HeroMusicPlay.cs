@@ -36,8 +36,7 @@ public class HeroMusicPlay : MonoBehaviour {
         musicID.Add(id);
         YinXiaoInfo info = GameConfigure.yinXiaoData.getYinXiaoInfoForID(id);
         AudioSource music = base.gameObject.AddComponent<AudioSource>();
-        AudioClip musicAud = Resources.Load(PathAllStatic.MusicPath + info.lujing, typeof(AudioClip)) as AudioClip;
-        music.clip = musicAud;
+        music.clip = Resources.Load(PathAllStatic.MusicPath + info.lujing, typeof(AudioClip)) as AudioClip;
         music.Play();
         musicAudios.Add(music);
     }
@@ -46,8 +45,7 @@ public class HeroMusicPlay : MonoBehaviour {
     {
         YinXiaoInfo info = GameConfigure.yinXiaoData.getYinXiaoInfoForID(id);
         AudioSource music = base.gameObject.AddComponent<AudioSource>();
-        AudioClip musicAud = Resources.Load(PathAllStatic.MusicPath + info.lujing, typeof(AudioClip)) as AudioClip;
-        music.clip = musicAud;
+        music.clip = Resources.Load(PathAllStatic.MusicPath + info.lujing, typeof(AudioClip)) as AudioClip;
         music.Play();
         music.loop = true;
     } 

@@ -14,8 +14,7 @@ public class PlayerSound: MonoBehaviour
 	/// </summary>
 	public void setSound (string url)
 	{
-		AudioClip music = Resources.Load(url, typeof(AudioClip)) as AudioClip;
-		PlayAudioClip(music);
+		PlayAudioClip(Resources.Load(url, typeof(AudioClip)) as AudioClip);
 	}
 	private void PlayAudioClip (AudioClip clip)
 	{
