@@ -101,10 +101,10 @@ public class EnemyInfoView : MonoBehaviour {
     /// <param name="color">颜色</param>
     public void ShowFloatingText(string zi, Color color)
     {
-        GameObject dd = Instantiate(FloatingTextPrefab) as GameObject;
-        dd.transform.parent = createTanZi;
-        dd.transform.localPosition = Vector3.zero;
-        dd.transform.localScale = Vector3.one;
-        dd.GetComponent<PiaoZiTool>().setInfo(zi, color);
+        GameObject piao = Instantiate(FloatingTextPrefab) as GameObject;
+        piao.transform.parent = createTanZi;
+        piao.transform.localPosition = Vector3.zero;
+        piao.transform.localScale = Vector3.one;
+        piao.GetComponent<PiaoZiTool>().setInfo(zi, color);
     }
 }
