@@ -35,7 +35,7 @@ public class BattlefieldScene : Windows
 
 
     public SpriteRenderer bg;
-    GameObject dir, dir2;//敌方左，自己右
+    GameObject dir, armyObj;//敌方左，自己右
 
 
 
@@ -142,9 +142,9 @@ public class BattlefieldScene : Windows
     //这里要区分是我方的还是敌方的
     public void targeteFuZhi()
     {
-        // Each side targets the other side's spawned object: dir is the enemy, dir2 is our hero.
+        // Each side targets the other side's spawned object: dir is the enemy, armyObj is our hero.
         // Call this only after both create methods, or a target points at the previous object.
-        enemy.target = dir2;
+        enemy.target = armyObj;
         army.target = dir;
     }
 
@@ -291,13 +291,13 @@ public class BattlefieldScene : Windows
         HintText.text = (PathAllStatic.hero + uhi.hero.tieTu);
 
 
-        dir2 = (Instantiate(Resources.Load(PathAllStatic.hero + uhi.hero.tieTu, typeof(GameObject))) as GameObject);
-        dir2.transform.parent = heroParent;
-        dir2.transform.localPosition = Vector3.zero;
+        armyObj = (Instantiate(Resources.Load(PathAllStatic.hero + uhi.hero.tieTu, typeof(GameObject))) as GameObject);
+        armyObj.transform.parent = heroParent;
+        armyObj.transform.localPosition = Vector3.zero;
         // Mirrored on x so our hero faces the enemy. Enemies spawn with scale 1.
-        dir2.transform.localScale = new Vector3(-1, 1, 1);
+        armyObj.transform.localScale = new Vector3(-1, 1, 1);
 
-        army = dir2.GetComponent<HeroAttackInfo>();
+        army = armyObj.GetComponent<HeroAttackInfo>();
         army.setInfo(uhi);
 
         attackCon.speed = uhi.getJianSuAll();//出手速度
