@@ -467,8 +467,8 @@ public class BattlefieldScene : Windows
             // Enter is ignored while an attack is still playing.
             if (attackCon.isAttack)
                 return;
-            int a = attackCon.getAttackType();
-            if (a == 0)
+            int attackType = attackCon.getAttackType();
+            if (attackType == 0)
             {
                 armyInfo.MaoZi("进攻失败", new Color(0.79f, 0.79f, 0.79f));
 
@@ -479,7 +479,7 @@ public class BattlefieldScene : Windows
             }
             else
             {
-                army.beginAttack(a);
+                army.beginAttack(attackType);
 
             }
         }
@@ -589,13 +589,13 @@ public class BattlefieldScene : Windows
                 {
                     // Roll 0–99 against the enemy's bands. With baiGaiLv 20 and huangGaiLv 30:
                     // 0–19 is a failed attack, 20–49 is type 2, and 50–99 is type 3.
-                    int a = UnityEngine.Random.Range(0, 100);//计算概率哈 进攻失败概率
-                    if (a < enemy.direnInfo.baiGaiLv)
+                    int suiJi = UnityEngine.Random.Range(0, 100);//计算概率哈 进攻失败概率
+                    if (suiJi < enemy.direnInfo.baiGaiLv)
                     {
                         enemyInfo.ShowFloatingText("进攻失败", new Color(0.79f, 0.79f, 0.79f));
                         enemy.beginAttack(0);
                     }
-                    else if (a < enemy.direnInfo.baiGaiLv + enemy.direnInfo.huangGaiLv)//暴击概率
+                    else if (suiJi < enemy.direnInfo.baiGaiLv + enemy.direnInfo.huangGaiLv)//暴击概率
                     {
                         enemy.beginAttack(2);
                     }
@@ -648,8 +648,8 @@ public class BattlefieldScene : Windows
                 //赢了，获得掉落信息
                 bgMusic.Stop();
                 winOrLose.SetActive(true);
-                int a = GameConfigure.jiHeData.getJiHeInfoForID(GameInfo.enemyJiHeId).dropId;
-                winOrLose.GetComponent<WinPage>().setInfo(1, 0, GameConfigure.dropData.getDropInfoForID(a));
+                int dropId = GameConfigure.jiHeData.getJiHeInfoForID(GameInfo.enemyJiHeId).dropId;
+                winOrLose.GetComponent<WinPage>().setInfo(1, 0, GameConfigure.dropData.getDropInfoForID(dropId));
                 isBegin = false;
                 //存储通过地图信息！
                 UserMapInfo umi = UserConfigure.userMapData.getUserMapInfoForId(GameInfo.userGameInfo.currentMap);
