@@ -502,12 +502,12 @@ public class BattlefieldScene : Windows
 
         //go home 进入死亡点
         SceneInfo si = GameConfigure.sceneData.getSceneInfoForID(GameInfo.userGameInfo.currentMap);
-        SceneInfo si2 = GameConfigure.sceneData.getSceneInfoForID(si.siwang);
-        GameInfo.userGameInfo.currentMap = si2.id;
+        SceneInfo siWang = GameConfigure.sceneData.getSceneInfoForID(si.siwang);
+        GameInfo.userGameInfo.currentMap = siWang.id;
         UserMapInfo umi = UserConfigure.userMapData.getUserMapInfoForId(GameInfo.userGameInfo.currentMap);
         //清空攻击历史纪录
         umi.attackPos.Clear();
-        umi.currentPos = si2.start;
+        umi.currentPos = siWang.start;
 
 
 
