@@ -62,12 +62,12 @@ public class ChouJiangData
 
     public ChouJiangInfo getChouJiangInfoForID(int id)
     {
-        ChouJiangInfo bufflInfo = null;
-        if (drop.TryGetValue(id, out bufflInfo))
+        ChouJiangInfo chouJiangInfo = null;
+        if (drop.TryGetValue(id, out chouJiangInfo))
         {
 
-            bufflInfo = drop[id];
-            return bufflInfo;
+            chouJiangInfo = drop[id];
+            return chouJiangInfo;
         }
         return null;
     }

@@ -32,12 +32,12 @@ public class DiRenData
     /// </summary>
     public DiRenInfo getDiRenInfoForID(int id)
     {
-        DiRenInfo bufflInfo = null;
-        if (drop.TryGetValue(id, out bufflInfo))
+        DiRenInfo diRenInfo = null;
+        if (drop.TryGetValue(id, out diRenInfo))
         {
 
-            bufflInfo = drop[id];
-            return bufflInfo;
+            diRenInfo = drop[id];
+            return diRenInfo;
         }
         return null;
     }

@@ -31,12 +31,12 @@ public class DropData
     /// </summary>
     public DropInfo getDropInfoForID(int id)
     {
-        DropInfo bufflInfo = null;
-        if (drop.TryGetValue(id, out bufflInfo))
+        DropInfo dropInfo = null;
+        if (drop.TryGetValue(id, out dropInfo))
         {
 
-            bufflInfo = drop[id];
-            return bufflInfo;
+            dropInfo = drop[id];
+            return dropInfo;
         }
         return null;
     }

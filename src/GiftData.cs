@@ -34,12 +34,12 @@ public class GiftData
 
     public GiftInfo getSceneInfoForID(int id)
     {
-        GiftInfo bufflInfo = null;
-        if (drop.TryGetValue(id, out bufflInfo))
+        GiftInfo giftInfo = null;
+        if (drop.TryGetValue(id, out giftInfo))
         {
 
-            bufflInfo = drop[id];
-            return bufflInfo;
+            giftInfo = drop[id];
+            return giftInfo;
         }
         return null;
     }

@@ -31,12 +31,12 @@ public class ItemData
     /// </summary>
     public ItemInfo getItemInfoForID(int id)
     {
-        ItemInfo bufflInfo = null;
-        if (drop.TryGetValue(id, out bufflInfo))
+        ItemInfo itemInfo = null;
+        if (drop.TryGetValue(id, out itemInfo))
         {
 
-            bufflInfo = drop[id];
-            return bufflInfo;
+            itemInfo = drop[id];
+            return itemInfo;
         }
         return null;
     }

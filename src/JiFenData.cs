@@ -31,12 +31,12 @@ public class JiFenData
     /// </summary>
     public JiFenInfo getSceneInfoForID(int id)
     {
-        JiFenInfo bufflInfo = null;
-        if (drop.TryGetValue(id, out bufflInfo))
+        JiFenInfo jiFenInfo = null;
+        if (drop.TryGetValue(id, out jiFenInfo))
         {
 
-            bufflInfo = drop[id];
-            return bufflInfo;
+            jiFenInfo = drop[id];
+            return jiFenInfo;
         }
         return null;
     }

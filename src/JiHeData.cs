@@ -31,12 +31,12 @@ public class JiHeData
     /// </summary>
     public JiHeInfo getJiHeInfoForID(int id)
     {
-        JiHeInfo bufflInfo = null;
-        if (drop.TryGetValue(id, out bufflInfo))
+        JiHeInfo jiHeInfo = null;
+        if (drop.TryGetValue(id, out jiHeInfo))
         {
 
-            bufflInfo = drop[id];
-            return bufflInfo;
+            jiHeInfo = drop[id];
+            return jiHeInfo;
         }
         return null;
     }
