@@ -15,8 +15,7 @@ public class JiHeInfo
 		tieTu=data["tieTu"].ToString();
 		// The diRen field is a comma-separated list kept as strings in file order; no number
 		// parsing is done here.
-		string tempA=data["diRen"].ToString();
-		diRens=tempA.Split(',');
+		diRens=data["diRen"].ToString().Split(',');
 		dropId=int.Parse(data["dropId"].ToString());
 		musicID=int.Parse(data["musicID"].ToString());
 		beijing=data["beijing"].ToString();
