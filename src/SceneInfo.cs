@@ -33,13 +33,13 @@ public class SceneInfo
 			zhangAi.Add(temp[i].Split(','));
 		}
 		start=data["start"].ToString().Split(',');
-		string[] qqq=data["guaiWu"].ToString().Split('|');
-		for(int i=0;i<qqq.Length;i++){
-			guaiWu.Add(qqq[i].Split(','));
+		string[] guaiWuHangs=data["guaiWu"].ToString().Split('|');
+		for(int i=0;i<guaiWuHangs.Length;i++){
+			guaiWu.Add(guaiWuHangs[i].Split(','));
 		}
-		string[] rrr=data["drop"].ToString().Split('|');
-		for(int i=0;i<rrr.Length;i++){
-			drop.Add(rrr[i].Split(','));
+		string[] dropHangs=data["drop"].ToString().Split('|');
+		for(int i=0;i<dropHangs.Length;i++){
+			drop.Add(dropHangs[i].Split(','));
 		}
 		nest=data["nest"].ToString().Split(',');
 		// The JSON key is "nestId" while the field is nextId; the key must stay as written in the

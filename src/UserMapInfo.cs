@@ -26,27 +26,22 @@ public class UserMapInfo{
 		// An empty path leaves xingZou with no rows. attackPos and dropPos have no such check, so
 		// empty input gives one empty row.
 		if(temp!=string.Empty){
-			string[] tempA=temp.Split('|');
-			for(int i=0;i<tempA.Length;i++){
-				string[] tempB=tempA[i].Split(',');
-				xingZou.Add(tempB);
+			string[] xingZouHangs=temp.Split('|');
+			for(int i=0;i<xingZouHangs.Length;i++){
+				xingZou.Add(xingZouHangs[i].Split(','));
 			}
 		}
 		currentPos=data["currentPos"].ToString().Split(',');
 		
-		string tempC=data["attackPos"].ToString();
-		string[] tempD=tempC.Split('|');
-		for(int i=0;i<tempD.Length;i++){
-			string[] tempE=tempD[i].Split(',');
-			attackPos.Add(tempE);
+		string[] attackPosHangs=data["attackPos"].ToString().Split('|');
+		for(int i=0;i<attackPosHangs.Length;i++){
+			attackPos.Add(attackPosHangs[i].Split(','));
 		}
 
 		
-		string tempF=data["dropPos"].ToString();
-		string[] tempG=tempF.Split('|');
-		for(int i=0;i<tempG.Length;i++){
-			string[] tempH=tempG[i].Split(',');
-			dropPos.Add(tempH);
+		string[] dropPosHangs=data["dropPos"].ToString().Split('|');
+		for(int i=0;i<dropPosHangs.Length;i++){
+			dropPos.Add(dropPosHangs[i].Split(','));
 		}
 	}
 }
