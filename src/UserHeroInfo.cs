@@ -188,61 +188,61 @@ public class UserHeroData{
 	/// </summary>
 	public void YiJianHero(){
 		//一健布阵（带血排序） 
-		List<UserHeroInfo> dae = new List<UserHeroInfo>();
+		List<UserHeroInfo> paiXuHeros = new List<UserHeroInfo>();
 		foreach (UserHeroInfo item in drop.Values)
 		{
 			if (item.hp == 0) { continue; }
 			bool temp = false;
-			for (int i = 0; i < dae.Count; i++)
+			for (int i = 0; i < paiXuHeros.Count; i++)
 			{
-				if (dae[i].hero.pinZhi > item.hero.pinZhi)
+				if (paiXuHeros[i].hero.pinZhi > item.hero.pinZhi)
 				{
 					continue;
 				}
-				else if (dae[i].hero.pinZhi == item.hero.pinZhi)
+				else if (paiXuHeros[i].hero.pinZhi == item.hero.pinZhi)
 				{
-					if (dae[i].dengJi > item.dengJi)
+					if (paiXuHeros[i].dengJi > item.dengJi)
 					{
 						continue;
 					}
 					else
 					{
-						dae.Insert(i, item);
+						paiXuHeros.Insert(i, item);
 						temp = true;
 						break;
 					}
 				}
-				else if (dae[i].hero.pinZhi < item.hero.pinZhi)
+				else if (paiXuHeros[i].hero.pinZhi < item.hero.pinZhi)
 				{
-					dae.Insert(i, item);
+					paiXuHeros.Insert(i, item);
 					temp = true;
 					break;
 				}
 			}
 			if (!temp)
 			{
-				dae.Add(item);
+				paiXuHeros.Add(item);
 			}
 		}
 		GameInfo.heros.Clear();
-		int daeC = 0;
-		if (dae.Count < 5)
+		int zhenCount = 0;
+		if (paiXuHeros.Count < 5)
 		{
-			daeC = dae.Count;
+			zhenCount = paiXuHeros.Count;
 		}
-		else { daeC = 5; }
+		else { zhenCount = 5; }
 		// With no eligible heroes this stays empty, and so does the matrix.
-		string oai="";
-		for (int u = 0; u < daeC; u++)
+		string matrixStr="";
+		for (int u = 0; u < zhenCount; u++)
 		{
-			GameInfo.heros.Add(dae[u].hero.id);
-			if(u!=daeC-1){
-				oai+=dae[u].hero.id+",";
+			GameInfo.heros.Add(paiXuHeros[u].hero.id);
+			if(u!=zhenCount-1){
+				matrixStr+=paiXuHeros[u].hero.id+",";
 			}else{
-				oai+=dae[u].hero.id;
+				matrixStr+=paiXuHeros[u].hero.id;
 			}
 		}
-		GameInfo.userGameInfo.matrix=oai.Split(new char[]{','},System.StringSplitOptions.RemoveEmptyEntries);
+		GameInfo.userGameInfo.matrix=matrixStr.Split(new char[]{','},System.StringSplitOptions.RemoveEmptyEntries);
 	}
 
 	/// <summary>
@@ -254,9 +254,9 @@ public class UserHeroData{
 		int length=GameInfo.userGameInfo.matrix.Length;
 		for(int i=0;i<length;i++){
 			// An empty or non-numeric matrix entry makes int.Parse throw.
-			UserHeroInfo tempA=getUserHeroInfoForHero(int.Parse(GameInfo.userGameInfo.matrix[i]));
-			if(tempA!=null){
-				heroPai.Add(tempA);
+			UserHeroInfo zhenHero=getUserHeroInfoForHero(int.Parse(GameInfo.userGameInfo.matrix[i]));
+			if(zhenHero!=null){
+				heroPai.Add(zhenHero);
 			}
 		}
 		int zhenCount=heroPai.Count;
