@@ -14,8 +14,8 @@ public class LoadJsonInfo
 	/// </summary>
 	public static void LoadJson ()
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+"Configure", typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+"Configure", typeof(TextAsset)));
+		string text = textAsset.text;
 
 		JsonData items =  JsonMapper.ToObject(text);
 		loadDropInfo(items[(int)PathAllStatic.Enum_Configure.Drop]["path"].ToString());
@@ -40,106 +40,106 @@ public class LoadJsonInfo
 	/// </summary>
 	public  static void loadHeroInfo (string  path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetHeroData(items);
 	}
 	public  static void loadDropInfo (string  path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetDropData(items);
 	}
 	public  static void loadSceneInfo (string  path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetSceneData(items);
 	}
 	public static void loadLevelInfo (string path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetLevelData(items);
 	}
 	public static void loadSkillInfo (string path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetSkillData(items);
 	}
 	public static void loadBuffInfo (string path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetBuffData(items);
 	}
 	public static void loadDiRenInfo (string path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetDiRenData(items);
 	}
 	public static void loadJiHeInfo (string path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetJiHeData(items);
 	}
 	public static void loadZhuangBeiInfo (string path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetZhuangBeiData(items);
 	}
 	public static void loadZBQHInfo (string path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetZBQHData(items);
 	}
 	public static void loadChouJiangInfo (string path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetCJData(items);
 	}
 	public static void loadItemInfo (string path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetItemData(items);
 	}
 	public static void loadYinXiaoInfo (string path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetYinXiaoData(items);
 	}
 	public static void loadJiFenInfo (string path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetJiFenData(items);
 	}
 	public static void loadGiftInfo (string path)
 	{
-		TextAsset textt = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
-		string text = textt.text;
+		TextAsset textAsset = (TextAsset)(Resources.Load(PathAllStatic.configure+path, typeof(TextAsset)));
+		string text = textAsset.text;
 		JsonData items =  JsonMapper.ToObject(text);
 		GameConfigure.resetGiftData(items);
 	}
