@@ -444,9 +444,7 @@ public class GameInfo
         }
 
         // Strips the trailing comma; with no heroes there is none, giving "[]".
-        string str2 = str1.TrimEnd(',') + "]";
-
-        PlayerPrefs.SetString("UserHeroInfo", str2);
+        PlayerPrefs.SetString("UserHeroInfo", str1.TrimEnd(',') + "]");
 
     }
 
@@ -461,7 +459,7 @@ public class GameInfo
 
             jd["Id"] = info.scene.id.ToString();
 
-            string str2 = string.Empty;
+            string xingZouStr = string.Empty;
 
             // Each position array is comma-joined and the positions are separated by "|", the same
             // layout DropInfo parses.
@@ -469,59 +467,55 @@ public class GameInfo
             {
                 if (i == info.xingZou.Count - 1)
                 {
-                    str2 += string.Join(",", info.xingZou[i]);
+                    xingZouStr += string.Join(",", info.xingZou[i]);
                 }
                 else
                 {
-                    str2 = str2 + string.Join(",", info.xingZou[i]) + "|";
+                    xingZouStr = xingZouStr + string.Join(",", info.xingZou[i]) + "|";
                 }
             }
 
-            jd["xingZou"] = str2;
+            jd["xingZou"] = xingZouStr;
 
             jd["currentPos"] = string.Join(",", info.currentPos);
 
-            string str3 = string.Empty;
+            string attackPosStr = string.Empty;
 
             for (int i = 0; i < info.attackPos.Count; i++)
             {
                 if (i == info.attackPos.Count - 1)
                 {
-                    str3 += string.Join(",", info.attackPos[i]);
+                    attackPosStr += string.Join(",", info.attackPos[i]);
                 }
                 else
                 {
-                    str3 = str3 + string.Join(",", info.attackPos[i]) + "|";
+                    attackPosStr = attackPosStr + string.Join(",", info.attackPos[i]) + "|";
                 }
             }
 
-            jd["attackPos"] = str3;
+            jd["attackPos"] = attackPosStr;
 
-            string str4 = string.Empty;
+            string dropPosStr = string.Empty;
 
             for (int i = 0; i < info.dropPos.Count; i++)
             {
                 if (i == info.dropPos.Count - 1)
                 {
-                    str4 += string.Join(",", info.dropPos[i]);
+                    dropPosStr += string.Join(",", info.dropPos[i]);
                 }
                 else
                 {
-                    str4 = str4 + string.Join(",", info.dropPos[i]) + "|";
+                    dropPosStr = dropPosStr + string.Join(",", info.dropPos[i]) + "|";
                 }
             }
 
-            jd["dropPos"] = str4;
+            jd["dropPos"] = dropPosStr;
 
             str1 = str1 + jd.ToJson() + ",";
         }
 
-        string str5 = string.Empty;
-
         // As with heroes, an empty map leaves no comma and gives "[]".
-        str5 = str1.TrimEnd(',') + "]";
-
-        PlayerPrefs.SetString("UserMapInfo", str5);
+        PlayerPrefs.SetString("UserMapInfo", str1.TrimEnd(',') + "]");
     }
 
     //当前玩家装备数据序列化
