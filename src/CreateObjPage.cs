@@ -177,8 +177,8 @@ public class CreateObjPage : MonoBehaviour {
 	{
 		switch (type) {
 		case -1:
-			int aa=currentCreate.GetComponent<ChengZhaiPage>().addEventEnterBtn();
-			if(aa==-1)
+			int chengZhaiResult=currentCreate.GetComponent<ChengZhaiPage>().addEventEnterBtn();
+			if(chengZhaiResult==-1)
 			{
 				dark.SetActive(true);
 				Invoke("removedThis",0.3f);
@@ -187,79 +187,79 @@ public class CreateObjPage : MonoBehaviour {
 			else
 			{
 				// For the city page, any value other than -1 is the index of the sub-page to open.
-				setCurrentCreate(aa);
+				setCurrentCreate(chengZhaiResult);
 			}
 			break;
 		case 0:
-			int w1=currentCreate.GetComponent<HuiFuPage>().addEventEnterBtn();
-			if(w1==1){
+			int huiFuResult=currentCreate.GetComponent<HuiFuPage>().addEventEnterBtn();
+			if(huiFuResult==1){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 		case 1:
-			int w2=currentCreate.GetComponent<HeroPage>().addEventEnterBtn();
-			if(w2==2){
+			int heroResult=currentCreate.GetComponent<HeroPage>().addEventEnterBtn();
+			if(heroResult==2){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 
 		case 2:
-			int w3=currentCreate.GetComponent<ZhenRongPage>().addEventEnterBtn();
-			if(w3==-1){
+			int zhenRongResult=currentCreate.GetComponent<ZhenRongPage>().addEventEnterBtn();
+			if(zhenRongResult==-1){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 		case 3:
-			int w4=currentCreate.GetComponent<ChouJiangPage>().addEventEnterBtn();
-			if(w4==-1){
+			int chouJiangResult=currentCreate.GetComponent<ChouJiangPage>().addEventEnterBtn();
+			if(chouJiangResult==-1){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 		case 4:
-			int w5=currentCreate.GetComponent<ZhuangBeiPage>().addEventEnterBtn();
+			int zhuangBeiResult=currentCreate.GetComponent<ZhuangBeiPage>().addEventEnterBtn();
 
-			if(w5==-1){
+			if(zhuangBeiResult==-1){
 				setCurrentCreate(-1);
 			}
 			break;
 		case 5:
-			int w6=currentCreate.GetComponent<ShopPage>().addEventEnterBtn();
-			if(w6==-1){
+			int shopResult=currentCreate.GetComponent<ShopPage>().addEventEnterBtn();
+			if(shopResult==-1){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 		case 6:
-			int w7=currentCreate.GetComponent<TieJiangPage>().addEventEnterBtn();
-			if(w7==-1){
+			int tieJiangResult=currentCreate.GetComponent<TieJiangPage>().addEventEnterBtn();
+			if(tieJiangResult==-1){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 		case 7:
-			int w8=currentCreate.GetComponent<DangPuPage>().addEventEnterBtn();
-			if(w8==-1){
+			int dangPuResult=currentCreate.GetComponent<DangPuPage>().addEventEnterBtn();
+			if(dangPuResult==-1){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 		case 8:
-			int w9=currentCreate.GetComponent<YouHuiPage>().addEventEnterBtn();
-			if(w9==-1){
+			int youHuiResult=currentCreate.GetComponent<YouHuiPage>().addEventEnterBtn();
+			if(youHuiResult==-1){
 				setCurrentCreate(-1);
 			}
-			if(w9==-2){
+			if(youHuiResult==-2){
 				// -2 from the discount page jumps straight to the shop page.
 				setCurrentCreate(5);
 			}
 			break;
 		case 9:
-			int w10=currentCreate.GetComponent<SongYuanBaoPage>().addEventEnterBtn();
-			if(w10==-1){
+			int songYuanBaoResult=currentCreate.GetComponent<SongYuanBaoPage>().addEventEnterBtn();
+			if(songYuanBaoResult==-1){
 				setCurrentCreate(-1);
 				
 			}
@@ -281,71 +281,71 @@ public class CreateObjPage : MonoBehaviour {
 				// the caller with -1.
 				return -1;
 		case 0:
-			int w1=currentCreate.GetComponent<HuiFuPage>().addEscEnterBtn();
-			if(w1==-1){
+			int huiFuResult=currentCreate.GetComponent<HuiFuPage>().addEscEnterBtn();
+			if(huiFuResult==-1){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 		case 1:
-			int w2=currentCreate.GetComponent<HeroPage>().addEscEnterBtn();
-			if(w2==-1){
+			int heroResult=currentCreate.GetComponent<HeroPage>().addEscEnterBtn();
+			if(heroResult==-1){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 			
 		case 2:
-			int w3=currentCreate.GetComponent<ZhenRongPage>().addEscEnterBtn();
-			if(w3==-1){
+			int zhenRongResult=currentCreate.GetComponent<ZhenRongPage>().addEscEnterBtn();
+			if(zhenRongResult==-1){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 		case 3:
-			int w4=currentCreate.GetComponent<ChouJiangPage>().addEscEnterBtn();
-			if(w4==-1){
+			int chouJiangResult=currentCreate.GetComponent<ChouJiangPage>().addEscEnterBtn();
+			if(chouJiangResult==-1){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 		case 4:
-			int w5=currentCreate.GetComponent<ZhuangBeiPage>().addEscEnterBtn();
-			if(w5==-1){
+			int zhuangBeiResult=currentCreate.GetComponent<ZhuangBeiPage>().addEscEnterBtn();
+			if(zhuangBeiResult==-1){
 				setCurrentCreate(-1);
 			}
 			break;
 		case 5:
-			int w6=currentCreate.GetComponent<ShopPage>().addEscEnterBtn();
-			if(w6==-1){
+			int shopResult=currentCreate.GetComponent<ShopPage>().addEscEnterBtn();
+			if(shopResult==-1){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 		case 6:
-			int w7=currentCreate.GetComponent<TieJiangPage>().addEscEnterBtn();
-			if(w7==-1){
+			int tieJiangResult=currentCreate.GetComponent<TieJiangPage>().addEscEnterBtn();
+			if(tieJiangResult==-1){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 		case 7:
-			int w8=currentCreate.GetComponent<DangPuPage>().addEscEnterBtn();
-			if(w8==-1){
+			int dangPuResult=currentCreate.GetComponent<DangPuPage>().addEscEnterBtn();
+			if(dangPuResult==-1){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 		case 8:
-			int w9=currentCreate.GetComponent<YouHuiPage>().addEscEnterBtn();
-			if(w9==-1){
+			int youHuiResult=currentCreate.GetComponent<YouHuiPage>().addEscEnterBtn();
+			if(youHuiResult==-1){
 				setCurrentCreate(-1);
 				
 			}
 			break;
 		case 9:
-			int w10=currentCreate.GetComponent<SongYuanBaoPage>().addEscEnterBtn();
-			if(w10==-1){
+			int songYuanBaoResult=currentCreate.GetComponent<SongYuanBaoPage>().addEscEnterBtn();
+			if(songYuanBaoResult==-1){
 				setCurrentCreate(-1);
 				
 			}
