@@ -19,7 +19,7 @@ public class ChengZhaiPage : MonoBehaviour {
 	//当前按到下面没有
 	public bool isDown=false;
 	//当前第几行
-	private int currentHnag;
+	private int currentHang;
 	public GameObject kuang;
 	public GameObject kuangKuang;
 	public GameObject[] tanHaos;
@@ -38,7 +38,7 @@ public class ChengZhaiPage : MonoBehaviour {
 	public void setCurrentNum(){
 		kuangKuang.transform.localPosition=btns[currentNum].transform.localPosition;
 		// Rows hold 5 buttons, so indices 0-4 are row 0 and 5-9 are row 1.
-		currentHnag=currentNum/5;
+		currentHang=currentNum/5;
 	}
 
 	public void addEventdirectionBtn(string str){
@@ -61,13 +61,13 @@ public class ChengZhaiPage : MonoBehaviour {
 		case "down":
 			// Pressing down on row 1 moves the focus off the grid onto kuang. Row 0 moves down by
 			// 5.
-			if(currentHnag==1){
+			if(currentHang==1){
 				isDown=true;
 				kuang.SetActive(true);
 				kuangKuang.SetActive(false);
 			}
-			if(currentHnag==0){
-				currentHnag++;
+			if(currentHang==0){
+				currentHang++;
 				currentNum+=5;
 			}
 			break;
@@ -79,8 +79,8 @@ public class ChengZhaiPage : MonoBehaviour {
 				kuangKuang.SetActive(true);
 				return;
 			}
-			if(currentHnag==1){
-				currentHnag--;
+			if(currentHang==1){
+				currentHang--;
 				currentNum-=5;
 			}
 			break;
