@@ -187,8 +187,8 @@ public class ChouJiangCDJJM : MonoBehaviour {
 			ChouJiangInfo info=GameConfigure.cjData.getItemForQuanZhong(type,sjsl);
 			if(info.itemType==3)//英雄调整
 			{
-				HeroInfo info1=GameConfigure.heroData.getHeroInfoForID(info.itemId);
-				if(UserConfigure.userHeroData.getUserHeroInfoForHero(info1.id)!=null)
+				HeroInfo heroInfo=GameConfigure.heroData.getHeroInfoForID(info.itemId);
+				if(UserConfigure.userHeroData.getUserHeroInfoForHero(heroInfo.id)!=null)
 				{
 					// An owned hero becomes type 4, so setType shows currency instead of adding
 					// the hero again.
@@ -256,10 +256,10 @@ public class ChouJiangCDJJM : MonoBehaviour {
 			}
 			else if(info.itemType==3)
 			{
-				HeroInfo info1=GameConfigure.heroData.getHeroInfoForID(info.itemId);
-				if(UserConfigure.userHeroData.getUserHeroInfoForHero(info1.id)==null)
+				HeroInfo heroInfo=GameConfigure.heroData.getHeroInfoForID(info.itemId);
+				if(UserConfigure.userHeroData.getUserHeroInfoForHero(heroInfo.id)==null)
 				{
-					GameInfo.setHero(info1);
+					GameInfo.setHero(heroInfo);
 				}
 				else
 				{
