@@ -22,7 +22,7 @@ public class ChouJiangDJTY : MonoBehaviour {
 	public int setType(ChouJiangInfo info,int type)
 	{
 		string kuang=string.Empty;
-		string kuang1=string.Empty;
+		string pinZhiKuang=string.Empty;
 		string touXiangPath=string.Empty;
 		string ziName=string.Empty;
 		if(info.itemType==1)
@@ -56,7 +56,7 @@ public class ChouJiangDJTY : MonoBehaviour {
 		{
 			HeroInfo heroInfo=GameConfigure.heroData.getHeroInfoForID(info.itemId);
 			ziName=GameInfo.ziColor(heroInfo.name,heroInfo.pinZhi);
-			kuang1=PathAllStatic.pinZhiKuang2+heroInfo.pinZhi;
+			pinZhiKuang=PathAllStatic.pinZhiKuang2+heroInfo.pinZhi;
 			kuang=PathAllStatic.zhuangBeiKuang+heroInfo.pinZhi;
 			touXiangPath=PathAllStatic.hero+heroInfo.touXiang;
 
@@ -72,7 +72,7 @@ public class ChouJiangDJTY : MonoBehaviour {
 		{
 			HeroInfo heroInfo=GameConfigure.heroData.getHeroInfoForID(info.itemId);
 			ziName=GameInfo.ziColor("元宝+"+heroInfo.jiaZhi,5);
-			kuang1=PathAllStatic.pinZhiKuang2+5;
+			pinZhiKuang=PathAllStatic.pinZhiKuang2+5;
 			kuang=PathAllStatic.zhuangBeiKuang+5;
 			touXiangPath="UI/otherPic/元宝";
 			// The hero's jiaZhi is the currency amount given for a duplicate; chouZhong reads it
@@ -80,7 +80,7 @@ public class ChouJiangDJTY : MonoBehaviour {
 			yuanBaoNum=heroInfo.jiaZhi;
 			hasHero=true;
 			LoadPic.loadPic(FrameImage,kuang);
-			LoadPic.loadPic(pinZhi,kuang1);
+			LoadPic.loadPic(pinZhi,pinZhiKuang);
 			LoadPic.loadPic(IconImage,touXiangPath);
 			ietmName.text=ziName;
 			return heroInfo.id;
