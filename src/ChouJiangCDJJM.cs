@@ -129,7 +129,7 @@ public class ChouJiangCDJJM : MonoBehaviour {
 			RareHeroBadge.SetActive(true);
 		}
 		LoadPic.loadPic(pinZhiZhang,"UI/cjPinZhi/"+info.pinZhi);
-		hero=(GameObject)Instantiate(Resources.Load(PathAllStatic.hero+info.tieTu,typeof(GameObject)) as GameObject);
+		hero=Instantiate(Resources.Load(PathAllStatic.hero+info.tieTu,typeof(GameObject)) as GameObject);
 		hero.transform.parent=UICamera;
 		hero.transform.localPosition=new Vector3(0,-4.5f,2);
 		hero.transform.localScale=new Vector3(0,0,0);
@@ -150,7 +150,7 @@ public class ChouJiangCDJJM : MonoBehaviour {
 	void teXiaoGuang()
 	{
 		CancelInvoke("teXiaoGuang");
-		heroEffect=(GameObject)Instantiate(Resources.Load(PathAllStatic.attackEffect+"dianjiangguang",typeof(GameObject)) as GameObject);
+		heroEffect=Instantiate(Resources.Load(PathAllStatic.attackEffect+"dianjiangguang",typeof(GameObject)) as GameObject);
 		heroEffect.transform.parent=UICamera;
 		heroEffect.transform.localPosition=new Vector3(0,-3,3.5f);
 		heroEffect.transform.localScale=Vector3.one;
@@ -174,7 +174,7 @@ public class ChouJiangCDJJM : MonoBehaviour {
 	/// </summary>
 	void getItems(int tX,int tY,int targetX,int targetY)
 	{
-		GameObject go=(GameObject)Instantiate(ItemPrefab);
+		GameObject go=Instantiate(ItemPrefab);
 		go.transform.parent=djView;
 		go.transform.localPosition=new Vector3(tX,tY,0);
 		go.transform.localScale=Vector3.one;

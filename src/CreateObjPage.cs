@@ -66,48 +66,48 @@ public class CreateObjPage : MonoBehaviour {
 		// type -1 is the city page; 0 to 9 are sub-pages, and each also records itself in jinNum.
 		switch (type) {
 		case -1:
-			currentCreate=(GameObject)Instantiate(chengZhai);
+			currentCreate=Instantiate(chengZhai);
 			currentCreate.GetComponent<ChengZhaiPage>().currentNum=jinNum;
 			currentCreate.GetComponent<ChengZhaiPage>().setCurrentNum();
 			break;
 		case 0:
-			currentCreate=(GameObject)Instantiate(RecoverPrefab);
+			currentCreate=Instantiate(RecoverPrefab);
 			jinNum=0;
 			break;
 		case 1:
-			currentCreate=(GameObject)Instantiate(heroPage);
+			currentCreate=Instantiate(heroPage);
 			jinNum=1;
 			break;
 		case 2:
-			currentCreate=(GameObject)Instantiate(zhenRong);
+			currentCreate=Instantiate(zhenRong);
 			jinNum=2;
 			break;
 		case 3:
-			currentCreate=(GameObject)Instantiate(chouJiang);
+			currentCreate=Instantiate(chouJiang);
 			jinNum=3;
 			break;
 		case 4:
-			currentCreate=(GameObject)Instantiate(zhuangBei);
+			currentCreate=Instantiate(zhuangBei);
 			jinNum=4;
 			break;
 		case 5:
-			currentCreate=(GameObject)Instantiate(shopPage);
+			currentCreate=Instantiate(shopPage);
 			jinNum=5;
 			break;
 		case 6:
-			currentCreate=(GameObject)Instantiate(tiejiang);
+			currentCreate=Instantiate(tiejiang);
 			jinNum=6;
 			break;
 		case 7:
-			currentCreate=(GameObject)Instantiate(dangPu);
+			currentCreate=Instantiate(dangPu);
 			jinNum=7;
 			break;
 		case 8:
-			currentCreate=(GameObject)Instantiate(DiscountPrefab);
+			currentCreate=Instantiate(DiscountPrefab);
 			jinNum=8;
 			break;
 		case 9:
-			currentCreate=(GameObject)Instantiate(songQian);
+			currentCreate=Instantiate(songQian);
 			jinNum=9;
 			break;
 		}

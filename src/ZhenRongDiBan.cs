@@ -54,7 +54,7 @@ public class ZhenRongDiBan : MonoBehaviour {
             }
             for (int i = 0; i < x; i++)
                 {
-                    GameObject obj = Instantiate(HeroView) as GameObject;
+                    GameObject obj = Instantiate(HeroView);
                     obj.transform.parent = heroAllView;
                     obj.transform.localPosition = new Vector3(340 * i - 340, 0, 0);
                     obj.transform.localScale = Vector3.one;
@@ -89,7 +89,7 @@ public class ZhenRongDiBan : MonoBehaviour {
             }
             for (int i = 0; i < x; i++)
             {
-                GameObject obj = Instantiate(HeroView) as GameObject;
+                GameObject obj = Instantiate(HeroView);
                 obj.transform.parent = heroAllView;
                 obj.transform.localPosition = new Vector3(340 * i - 340, 0, 0);
                 obj.transform.localScale = Vector3.one;
@@ -225,7 +225,7 @@ public class ZhenRongDiBan : MonoBehaviour {
                 // index - 340.
                 if (currentHero == zhenHeros.Count)
                 {
-                    GameObject obj = Instantiate(HeroView) as GameObject;
+                    GameObject obj = Instantiate(HeroView);
                     obj.transform.parent = heroAllView;
                     obj.transform.localPosition = new Vector3(340 * currentHero - 340, 0, 0);
                     obj.transform.localScale = Vector3.one;
