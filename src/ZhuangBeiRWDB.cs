@@ -21,18 +21,18 @@ public class ZhuangBeiRWDB : MonoBehaviour {
 		left.SetActive(false);
 		right.SetActive(true);
 		heroAllView.localPosition = Vector3.zero;
-		int a = 9;
-		if (a > UserConfigure.userHeroData.heroPai.Count) {
-			a = UserConfigure.userHeroData.heroPai.Count;
+		int num = 9;
+		if (num > UserConfigure.userHeroData.heroPai.Count) {
+			num = UserConfigure.userHeroData.heroPai.Count;
 		}
-		for(int i=0;i<a;i++)
+		for(int i=0;i<num;i++)
 		{
-			GameObject bb = GameObject.Instantiate (heroTou) as GameObject;
-			bb.transform.parent = heroAllView;
-			bb.transform.localPosition = new Vector3 (105 * i -419, 7,0);
-			bb.transform.localScale = Vector3.one;
-			bb.GetComponent<ZhuangBeiTouXiang>().setInfo(UserConfigure.userHeroData.heroPai[i]);
-			zhenHeros.Add(bb.GetComponent<ZhuangBeiTouXiang>());
+			GameObject obj = GameObject.Instantiate (heroTou) as GameObject;
+			obj.transform.parent = heroAllView;
+			obj.transform.localPosition = new Vector3 (105 * i -419, 7,0);
+			obj.transform.localScale = Vector3.one;
+			obj.GetComponent<ZhuangBeiTouXiang>().setInfo(UserConfigure.userHeroData.heroPai[i]);
+			zhenHeros.Add(obj.GetComponent<ZhuangBeiTouXiang>());
 			if(i<GameInfo.heros.Count) {
 				zhenHeros[i].isZhen.SetActive(true);
 			}
@@ -66,12 +66,12 @@ public class ZhuangBeiRWDB : MonoBehaviour {
 					right.SetActive(false);
 				}
 				if(currentHero == zhenHeros.Count){
-					GameObject bb = GameObject.Instantiate (heroTou) as GameObject;
-					bb.transform.parent = heroAllView;
-					bb.transform.localPosition = new Vector3 (105 * currentHero -419, 7,0);
-					bb.transform.localScale = Vector3.one;
-					zhenHeros.Add(bb.GetComponent<ZhuangBeiTouXiang>());
-					bb.GetComponent<ZhuangBeiTouXiang>().setInfo(UserConfigure.userHeroData.heroPai[currentHero]);
+					GameObject obj = GameObject.Instantiate (heroTou) as GameObject;
+					obj.transform.parent = heroAllView;
+					obj.transform.localPosition = new Vector3 (105 * currentHero -419, 7,0);
+					obj.transform.localScale = Vector3.one;
+					zhenHeros.Add(obj.GetComponent<ZhuangBeiTouXiang>());
+					obj.GetComponent<ZhuangBeiTouXiang>().setInfo(UserConfigure.userHeroData.heroPai[currentHero]);
 					if(currentHero < GameInfo.heros.Count) {
 						zhenHeros[currentHero].isZhen.SetActive(true);
 					}

@@ -41,12 +41,12 @@ public class ZhuangBeiZBXS : MonoBehaviour {
 			num = 10;
 		wuzi.SetActive (false);
 		for(int i=0;i<num;i++){
-			GameObject aa = GameObject.Instantiate(TJZB) as GameObject;
-			aa.transform.parent = zbView;
-			aa.transform.localScale = new Vector3(0.8f,0.8f,0.8f);
-			aa.transform.localPosition = new Vector3(i%5 * 115 - 230, 60 - i/5 *120,0);
-			aa.GetComponent<EquipmentListItem>().setInfo(i);
-			objs.Add(aa);
+			GameObject obj = GameObject.Instantiate(TJZB) as GameObject;
+			obj.transform.parent = zbView;
+			obj.transform.localScale = new Vector3(0.8f,0.8f,0.8f);
+			obj.transform.localPosition = new Vector3(i%5 * 115 - 230, 60 - i/5 *120,0);
+			obj.GetComponent<EquipmentListItem>().setInfo(i);
+			objs.Add(obj);
 		}
 		viewKuang ();
 	}
@@ -144,12 +144,12 @@ public class ZhuangBeiZBXS : MonoBehaviour {
 			max = UserConfigure.userZBData.ZBPai.Count - num;
 		}
 		for(int i=0;i<max;i++){
-			GameObject aa = GameObject.Instantiate(TJZB) as GameObject;
-			aa.transform.parent = zbView;
-			aa.transform.localScale = new Vector3(0.8f,0.8f,0.8f);
-			aa.transform.localPosition = new Vector3((num+i)%5 * 115 - 230, 60 - (num+i)/5 *120,0);
-			aa.GetComponent<EquipmentListItem>().setInfo(num+i);
-			objs.Add(aa);
+			GameObject obj = GameObject.Instantiate(TJZB) as GameObject;
+			obj.transform.parent = zbView;
+			obj.transform.localScale = new Vector3(0.8f,0.8f,0.8f);
+			obj.transform.localPosition = new Vector3((num+i)%5 * 115 - 230, 60 - (num+i)/5 *120,0);
+			obj.GetComponent<EquipmentListItem>().setInfo(num+i);
+			objs.Add(obj);
 		}
 	}
 
