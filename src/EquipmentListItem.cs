@@ -16,14 +16,12 @@ public class EquipmentListItem : MonoBehaviour {
 	//设置
 	public void setInfo(int num){
 		info=UserConfigure.userZBData.ZBPai[num];
-		int index = info.id;
-		tong.setInfo(index);
+		tong.setInfo(info.id);
 	}
 	//设置
 	public void setInfo2(int num){
 		info=UserConfigure.userZBData.shenZB[num];
-		int index = info.id;
-		tong.setInfo(index);
+		tong.setInfo(info.id);
 	}
 	//选中
 	public void viewKuang(){

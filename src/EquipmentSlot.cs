@@ -19,8 +19,7 @@ public class EquipmentSlot : MonoBehaviour {
         // The index is read from the current ZBPai order, so the cell must be refreshed again
         // after the list is re-sorted or an item is removed.
         info= UserConfigure.userZBData.ZBPai[num];
-        int id = info.id;
-        tong.setInfo(id);
+        tong.setInfo(info.id);
     }
 
     public void viewKuang()
