@@ -18,8 +18,8 @@ public class EquipmentDetailPanel : MonoBehaviour {
     /// <summary>
     /// 显示信息
     /// </summary>
-    /// <param name="num">背包管理器索引</param>
-    public void setInfo(int num)
+    /// <param name="id">玩家装备id</param>
+    public void setInfo(int id)
     {
         // Every line is cleared first because each stat takes the first empty line, so non-zero
         // stats pack upward in order.
@@ -36,7 +36,7 @@ public class EquipmentDetailPanel : MonoBehaviour {
             return;
         }
 
-        UserZBInfo info = UserConfigure.userZBData.getUserZBInfoForHero(num);
+        UserZBInfo info = UserConfigure.userZBData.getUserZBInfoForHero(id);
         Name.text = GameInfo.ziColor(info.ZBId.name + "  LV." + info.dengJi, info.ZBId.pinZhi);
         jianJie.text = info.ZBId.tips;
         int glod = GameInfo.getZBJiaGe(info);
