@@ -277,18 +277,18 @@ public class ZhuangBeiPage : MonoBehaviour
         if (currentHang == 2)
         {
             zbQueDing.Play();
-            UserZBInfo uerZBInfo;
+            UserZBInfo userZBInfo;
             UserHeroInfo heroInfo = UserConfigure.userHeroData.heroPai[currentHero];
-            uerZBInfo = UserConfigure.userZBData.ZBPai[zbxs.currentZB];
-            uerZBInfo.jueSe = heroInfo.hero.id;
+            userZBInfo = UserConfigure.userZBData.ZBPai[zbxs.currentZB];
+            userZBInfo.jueSe = heroInfo.hero.id;
             // Replacing gear frees the item that was in that slot, so it no longer points to this
             // hero.
-            if (heroInfo.zb[uerZBInfo.ZBId.buWei - 1] != "0")
+            if (heroInfo.zb[userZBInfo.ZBId.buWei - 1] != "0")
             {
-                UserZBInfo OLDUerZBInfo = UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(heroInfo.zb[uerZBInfo.ZBId.buWei - 1]));
-                OLDUerZBInfo.jueSe = 0;
+                UserZBInfo oldUserZBInfo = UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(heroInfo.zb[userZBInfo.ZBId.buWei - 1]));
+                oldUserZBInfo.jueSe = 0;
             }
-            heroInfo.zb[uerZBInfo.ZBId.buWei - 1] = uerZBInfo.id + "";
+            heroInfo.zb[userZBInfo.ZBId.buWei - 1] = userZBInfo.id + "";
             UserConfigure.userZBData.setShenZBPaiXu();
             UserConfigure.userZBData.setZBPaiXu();
             ZBXSShuaXin();
@@ -311,8 +311,8 @@ public class ZhuangBeiPage : MonoBehaviour
         {
             if (heroInfo.zb[i] != "0")
             {
-                UserZBInfo ueuserZBInfo = UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(heroInfo.zb[i]));
-                ueuserZBInfo.jueSe = 0;
+                UserZBInfo userZBInfo = UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(heroInfo.zb[i]));
+                userZBInfo.jueSe = 0;
             }
             heroInfo.zb[i] = "0";
         }
