@@ -145,8 +145,7 @@ public class TieJiangQHT : MonoBehaviour {
 		case 0://强化一次
 			// Result codes: 0 position error, 1 at cap, 2 upgraded (play the effect), 3 not enough
 			// gold.
-			int num1 = left.qiang1Btn();
-			switch(num1){
+			switch(left.qiang1Btn()){
 			// Cases 0 and 1 upgrade nothing, so retAction refreshes the panel and clears isQiang.
 			case 0:
 				Debug.Log("强化一次返回：0");//位置出错
@@ -173,8 +172,7 @@ public class TieJiangQHT : MonoBehaviour {
 		case 1:
 			// One-click upgrade codes: 0 error, 1 at cap, 2 partly upgraded before gold ran out, 3
 			// reached the cap, 4 no level gained.
-			int num2 = left.qiang2Btn();
-			switch(num2){
+			switch(left.qiang2Btn()){
 			case 0:
 				Debug.Log("强化一次返回：0");//位置出错
 				retAction();
