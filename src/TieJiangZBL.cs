@@ -26,13 +26,12 @@ public class TieJiangZBL : MonoBehaviour {
 	public void qiangOver(){
 		UserConfigure.userZBData.setZBPaiXu();
 		UserConfigure.userZBData.setShenZBPaiXu();
-		int a=UserConfigure.userZBData.ZBPai.Count;
-		int b=UserConfigure.userZBData.shenZB.Count;
+		int shenZBNum=UserConfigure.userZBData.shenZB.Count;
 		for(int i=0;i<objs.Count;i++){
-			if(i<b){
+			if(i<shenZBNum){
 				objs[i].GetComponent<EquipmentListItem>().setInfo2(i);
 			}else{
-				objs[i].GetComponent<EquipmentListItem>().setInfo(i-b);
+				objs[i].GetComponent<EquipmentListItem>().setInfo(i-shenZBNum);
 			}
 		}
 	}
@@ -47,10 +46,10 @@ public class TieJiangZBL : MonoBehaviour {
 			Destroy(objs[a]);
 		}
 		objs.Clear();
-		int h1 = UserConfigure.userZBData.ZBPai.Count;
-		int	h2 = UserConfigure.userZBData.shenZB.Count;
+		int zbPaiNum = UserConfigure.userZBData.ZBPai.Count;
+		int	shenZBNum = UserConfigure.userZBData.shenZB.Count;
 		// The last row's index, so for example 12 or 15 items give hang 2.
-		hang=(h1+h2-1)/5;
+		hang=(zbPaiNum+shenZBNum-1)/5;
 		shang.SetActive(false);
 		scrollDownButton.SetActive(true);
 		if(hang<=zhuanNum){
@@ -58,7 +57,7 @@ public class TieJiangZBL : MonoBehaviour {
 		}
 		// With no equipment, objs stays empty and viewKuang is not called, because it would index
 		// objs[0].
-		if(h1==0&&h2==0){
+		if(zbPaiNum==0&&shenZBNum==0){
 			emptyHint.SetActive(true);
 			return;
 		}else{
@@ -76,10 +75,10 @@ public class TieJiangZBL : MonoBehaviour {
 			// Cells are 132 apart horizontally and vertically, for example i=7 is at (-0,0).
 			// Column 0 starts at x -264.
 			ob.transform.localPosition=new Vector3((i%5)*132-264,132-(i/5)*132,0);
-			if(i<h2){
+			if(i<shenZBNum){
 				ob.GetComponent<EquipmentListItem>().setInfo2(i);
 			}else{
-				ob.GetComponent<EquipmentListItem>().setInfo(i-h2);
+				ob.GetComponent<EquipmentListItem>().setInfo(i-shenZBNum);
 			}
 			objs.Add(ob);
 		}
@@ -87,13 +86,13 @@ public class TieJiangZBL : MonoBehaviour {
 	}
 	//添加新的一排
 	public void newHang(){
-		int ce=5;
+		int addNum=5;
 		int num=objs.Count;
 		// These branches assume ZB.Count equals shenZB.Count plus ZBPai.Count.
 		if(UserConfigure.userZBData.ZB.Count-num<5){
-			ce=UserConfigure.userZBData.ZB.Count-num;
+			addNum=UserConfigure.userZBData.ZB.Count-num;
 		}
-		for(int i=0;i<ce;i++){
+		for(int i=0;i<addNum;i++){
 			GameObject ob = Instantiate(itemPrefab) as GameObject;
 			ob.transform.parent=listRoot;
 			ob.transform.localScale=new Vector3(0.9f,0.9f,0.9f);
