@@ -69,7 +69,7 @@ static class Build
                 Component up = above.Find(a => t.IsAssignableFrom(a.GetType()));
                 if (up != null) { f.SetValue(c, up); continue; }
                 if (typeof(Windows).IsAssignableFrom(t)) continue;
-                Component made = (Component)Engine.AddComponent(Obj(f.Name, c), t);
+                Component made = Engine.AddComponent(Obj(f.Name, c), t);
                 f.SetValue(c, made);
                 Fill(made, above);
             }
