@@ -11,13 +11,13 @@ static partial class Prefabs
 {
     internal static void Register()
     {
-        Prefab("UI/effect/TanKuang", () =>
+        Prefab(PathAllStatic.tanChuPath + "TanKuang", () =>
         {
             TanKuangTool popup = Make<TanKuangTool>("TanKuang");
             Clip(popup.gameObject, "", 1.5, "animOver");
             return popup.gameObject;
         });
-        Prefab("UI/effect/KuaiSuBuy", () =>
+        Prefab(PathAllStatic.tanChuPath + "KuaiSuBuy", () =>
         {
             KuaiSuBuy buy = Make<KuaiSuBuy>("KuaiSuBuy");
             Buttons(buy.gameObject, "购买", "取消");
@@ -25,15 +25,15 @@ static partial class Prefabs
             Label("金币不足，是否花费450元宝兑换65000金币？", buy.glodPage);
             return buy.gameObject;
         });
-        Prefab("UI/effect/erCiQueRen", () =>
+        Prefab(PathAllStatic.tanChuPath + "erCiQueRen", () =>
         {
             ErCiQueRenKuang box = Make<ErCiQueRenKuang>("erCiQueRen");
             Buttons(box.gameObject, "确认", "取消");
             return box.gameObject;
         });
-        Prefab("UI/effect/DL7R1", () => SevenDays("DL7R1", "七星刀", "280元宝", "大还丹X5", "连环甲", "经验丸X10", "玄铁盔", "步练师"));
-        Prefab("UI/effect/DL7Rh", () => SevenDays("DL7Rh", "凝血丹X3", "经验丸X3", "2000金币", "40元宝", "凝血丹X3", "经验丸X3", "100元宝"));
-        Prefab("UI/effect/wsyhdlb1", () => Pack("wsyhdlb1", "首充礼包", "PD123G2016120501", 9.9f, l =>
+        Prefab(PathAllStatic.tanChuPath + "DL7R1", () => SevenDays("DL7R1", "七星刀", "280元宝", "大还丹X5", "连环甲", "经验丸X10", "玄铁盔", "步练师"));
+        Prefab(PathAllStatic.tanChuPath + "DL7Rh", () => SevenDays("DL7Rh", "凝血丹X3", "经验丸X3", "2000金币", "40元宝", "凝血丹X3", "经验丸X3", "100元宝"));
+        Prefab(PathAllStatic.tanChuPath + "wsyhdlb1", () => Pack("wsyhdlb1", "首充礼包", "PD123G2016120501", 9.9f, l =>
         {
             l.type = 1;
             l.liBaoBiao = "wsyhdlb1";
@@ -42,7 +42,7 @@ static partial class Prefabs
             l.clotPillCount = 5;
             l.jingYanDan = 5;
         }));
-        Prefab("UI/effect/czlb", () => Pack("czlb", "超值礼包", "PD123G2016120502", 30, l =>
+        Prefab(PathAllStatic.tanChuPath + "czlb", () => Pack("czlb", "超值礼包", "PD123G2016120502", 30, l =>
         {
             l.zbIds = new[] { 130014 };
             l.glod = 20000;
@@ -50,7 +50,7 @@ static partial class Prefabs
             l.greatReturnPillCount = 3;
         }));
 
-        Prefab("BiaoZhi/attack/attack0", () => { GameObject m = Obj("attack0"); Add<SpriteRenderer>(m); return m; });
+        Prefab(PathAllStatic.attackBiaoZhi, () => { GameObject m = Obj("attack0"); Add<SpriteRenderer>(m); return m; });
         // Fog: its clip stops at once (speed 0) until MapScene sets the speed to 1, then removes it.
         Prefab("BiaoZhi/miwu", () =>
         {
