@@ -18,7 +18,7 @@ public abstract class GameTest : IDisposable
 
     protected GameTest()
     {
-        Environment.SetEnvironmentVariable("PLAYER_PREFS_FILE", prefs);
+        Environment.SetEnvironmentVariable(PlayerPrefs.Setting, prefs);
         player = Restart();
     }
 
