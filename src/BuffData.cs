@@ -6,7 +6,7 @@ using LitJson;
 public class BuffData
 {
     // key id value BuffInfo
-    public Dictionary<int, BuffInfo> drop = new Dictionary<int, BuffInfo>();
+    public Dictionary<int, BuffInfo> buff = new Dictionary<int, BuffInfo>();
 
     public BuffData()
     { }
@@ -23,7 +23,7 @@ public class BuffData
 
             info.resetInfo(data[i]);
 
-            drop.Add(int.Parse(data[i]["id"].ToString()), info);
+            buff.Add(int.Parse(data[i]["id"].ToString()), info);
         }
     }
 
@@ -33,10 +33,10 @@ public class BuffData
     public BuffInfo getSceneInfoForID(int id)
     {
         BuffInfo bufflInfo = null;
-        if (drop.TryGetValue(id, out bufflInfo))
+        if (buff.TryGetValue(id, out bufflInfo))
         {
 
-            bufflInfo = drop[id];
+            bufflInfo = buff[id];
             return bufflInfo;
         }
         return null;

@@ -6,7 +6,7 @@ using LitJson;
 public class ChouJiangData
 {
     // key ID value ChouJiangInfo
-    public Dictionary<int, ChouJiangInfo> drop = new Dictionary<int, ChouJiangInfo>();
+    public Dictionary<int, ChouJiangInfo> chouJiang = new Dictionary<int, ChouJiangInfo>();
     //试炼格式初始化
     public List<ChouJiangInfo> shiLian = new List<ChouJiangInfo>();
     public ChouJiangData()
@@ -24,7 +24,7 @@ public class ChouJiangData
 
             info.resetInfo(data[i]);
 
-            drop.Add(int.Parse(data[i]["ID"].ToString()), info);
+            chouJiang.Add(int.Parse(data[i]["ID"].ToString()), info);
         }
         setShiLian();
     }
@@ -36,7 +36,7 @@ public class ChouJiangData
     /// </summary>
     public ChouJiangInfo getItemForQuanZhong(int type, int quanZhong)
     {
-        foreach (ChouJiangInfo info in drop.Values)
+        foreach (ChouJiangInfo info in chouJiang.Values)
         {
             if (info.type == type && quanZhong >= info.quanZhong1 && quanZhong <= info.quanzhong2)
             {
@@ -51,7 +51,7 @@ public class ChouJiangData
     /// </summary>
     void setShiLian()
     {
-        foreach (ChouJiangInfo info in drop.Values)
+        foreach (ChouJiangInfo info in chouJiang.Values)
         {
             if (info.shiLianChou == 1)
             {
@@ -63,10 +63,10 @@ public class ChouJiangData
     public ChouJiangInfo getChouJiangInfoForID(int id)
     {
         ChouJiangInfo chouJiangInfo = null;
-        if (drop.TryGetValue(id, out chouJiangInfo))
+        if (chouJiang.TryGetValue(id, out chouJiangInfo))
         {
 
-            chouJiangInfo = drop[id];
+            chouJiangInfo = chouJiang[id];
             return chouJiangInfo;
         }
         return null;

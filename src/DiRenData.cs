@@ -6,7 +6,7 @@ using LitJson;
 public class DiRenData
 {
     // key id value DiRenInfo
-    public Dictionary<int, DiRenInfo> drop = new Dictionary<int, DiRenInfo>();
+    public Dictionary<int, DiRenInfo> diRen = new Dictionary<int, DiRenInfo>();
 
     public DiRenData()
     { }
@@ -23,7 +23,7 @@ public class DiRenData
 
             info.resetInfo(data[i]);
 
-            drop.Add(int.Parse(data[i]["id"].ToString()), info);
+            diRen.Add(int.Parse(data[i]["id"].ToString()), info);
         }
     }
 
@@ -33,10 +33,10 @@ public class DiRenData
     public DiRenInfo getDiRenInfoForID(int id)
     {
         DiRenInfo diRenInfo = null;
-        if (drop.TryGetValue(id, out diRenInfo))
+        if (diRen.TryGetValue(id, out diRenInfo))
         {
 
-            diRenInfo = drop[id];
+            diRenInfo = diRen[id];
             return diRenInfo;
         }
         return null;

@@ -319,7 +319,7 @@ public class GameInfo
             // "0" in an equipment slot means empty. There are four slots.
             userinfo.zb = new string[4] { "0", "0", "0", "0" };
 
-            UserConfigure.userHeroData.drop.Add(userinfo.hero.id, userinfo);
+            UserConfigure.userHeroData.userHero.Add(userinfo.hero.id, userinfo);
 
             return userinfo;
         }
@@ -426,7 +426,7 @@ public class GameInfo
     {
         string str1 = "[";
 
-        foreach (UserHeroInfo info in UserConfigure.userHeroData.drop.Values)
+        foreach (UserHeroInfo info in UserConfigure.userHeroData.userHero.Values)
         {
             JsonData jd = new JsonData();
 
@@ -611,7 +611,7 @@ public class GameInfo
     //设置特惠礼包页面id
     public static void setUserCZLBId()
     {
-        int num = Random.Range(0,GameConfigure.giftData.drop.Count);
+        int num = Random.Range(0,GameConfigure.giftData.gift.Count);
 
         GiftInfo info = GameConfigure.giftData.alb[num];
 

@@ -6,7 +6,7 @@ using LitJson;
 public class GiftData
 {
     // key id value GiftInfo
-    public Dictionary<int, GiftInfo> drop = new Dictionary<int, GiftInfo>();
+    public Dictionary<int, GiftInfo> gift = new Dictionary<int, GiftInfo>();
 
     public List<GiftInfo> alb = new List<GiftInfo>();
 
@@ -25,7 +25,7 @@ public class GiftData
 
             info.resetInfo(data[i]);
 
-            drop.Add(int.Parse(data[i]["id"].ToString()), info);
+            gift.Add(int.Parse(data[i]["id"].ToString()), info);
 
             alb.Add(info);
             
@@ -35,10 +35,10 @@ public class GiftData
     public GiftInfo getSceneInfoForID(int id)
     {
         GiftInfo giftInfo = null;
-        if (drop.TryGetValue(id, out giftInfo))
+        if (gift.TryGetValue(id, out giftInfo))
         {
 
-            giftInfo = drop[id];
+            giftInfo = gift[id];
             return giftInfo;
         }
         return null;

@@ -6,7 +6,7 @@ using LitJson;
 public class ItemData
 {
     // key ID value ItemInfo
-    public Dictionary<int, ItemInfo> drop = new Dictionary<int, ItemInfo>();
+    public Dictionary<int, ItemInfo> item = new Dictionary<int, ItemInfo>();
 
     public ItemData()
     { }
@@ -22,7 +22,7 @@ public class ItemData
 
             info.resetInfo(data[i]);
 
-            drop.Add(int.Parse(data[i]["ID"].ToString()), info);
+            item.Add(int.Parse(data[i]["ID"].ToString()), info);
         }
     }
 
@@ -32,10 +32,10 @@ public class ItemData
     public ItemInfo getItemInfoForID(int id)
     {
         ItemInfo itemInfo = null;
-        if (drop.TryGetValue(id, out itemInfo))
+        if (item.TryGetValue(id, out itemInfo))
         {
 
-            itemInfo = drop[id];
+            itemInfo = item[id];
             return itemInfo;
         }
         return null;

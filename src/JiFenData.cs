@@ -6,7 +6,7 @@ using LitJson;
 public class JiFenData
 {
     // key id value JiFenInfo
-    public Dictionary<int, JiFenInfo> drop = new Dictionary<int, JiFenInfo>();
+    public Dictionary<int, JiFenInfo> jiFen = new Dictionary<int, JiFenInfo>();
 
     public JiFenData()
     { }
@@ -22,7 +22,7 @@ public class JiFenData
 
             info.resetInfo(data[i]);
 
-            drop.Add(int.Parse(data[i]["id"].ToString()), info);
+            jiFen.Add(int.Parse(data[i]["id"].ToString()), info);
         }
     }
 
@@ -32,10 +32,10 @@ public class JiFenData
     public JiFenInfo getSceneInfoForID(int id)
     {
         JiFenInfo jiFenInfo = null;
-        if (drop.TryGetValue(id, out jiFenInfo))
+        if (jiFen.TryGetValue(id, out jiFenInfo))
         {
 
-            jiFenInfo = drop[id];
+            jiFenInfo = jiFen[id];
             return jiFenInfo;
         }
         return null;

@@ -6,7 +6,7 @@ using LitJson;
 //关卡数据管理类
 public class JiHeData
 {
-    public Dictionary<int, JiHeInfo> drop = new Dictionary<int, JiHeInfo>();
+    public Dictionary<int, JiHeInfo> jiHe = new Dictionary<int, JiHeInfo>();
 
     public JiHeData()
     {
@@ -23,7 +23,7 @@ public class JiHeData
 
             info.resetInfo(data[i]);
 
-            drop.Add(int.Parse(data[i]["id"].ToString()), info);
+            jiHe.Add(int.Parse(data[i]["id"].ToString()), info);
         }
     }
     /// <summary>
@@ -32,10 +32,10 @@ public class JiHeData
     public JiHeInfo getJiHeInfoForID(int id)
     {
         JiHeInfo jiHeInfo = null;
-        if (drop.TryGetValue(id, out jiHeInfo))
+        if (jiHe.TryGetValue(id, out jiHeInfo))
         {
 
-            jiHeInfo = drop[id];
+            jiHeInfo = jiHe[id];
             return jiHeInfo;
         }
         return null;

@@ -16,7 +16,7 @@ public class LevelInfo
 
 public class LevelData
 {
-	public Dictionary<int,LevelInfo> drop=new Dictionary<int,LevelInfo>();
+	public Dictionary<int,LevelInfo> level=new Dictionary<int,LevelInfo>();
 
 	/// <summary>
 	/// Keyed by lv; a duplicate lv in the table throws on Add.
@@ -26,7 +26,7 @@ public class LevelData
 		for(int i=0;i<length;i++){
 			LevelInfo temp=new LevelInfo();
 			temp.resetInfo(data[i]);
-			drop.Add(int.Parse(data[i]["lv"].ToString()),temp);
+			level.Add(int.Parse(data[i]["lv"].ToString()),temp);
 		}
 
 
@@ -37,8 +37,8 @@ public class LevelData
 	/// </summary>
 	public LevelInfo getLevelInfoForID(int id){
 		LevelInfo info=new LevelInfo();
-		if(drop.TryGetValue(id,out info)){
-			info=drop[id];
+		if(level.TryGetValue(id,out info)){
+			info=level[id];
 			return info;
 		}
         return null;

@@ -54,7 +54,7 @@ public class SceneInfo
 
 public class SceneData
 {
-	public Dictionary<int,SceneInfo> drop=new Dictionary<int, SceneInfo>();
+	public Dictionary<int,SceneInfo> scene=new Dictionary<int, SceneInfo>();
 
 	public void resetInfo(JsonData data){
 
@@ -63,7 +63,7 @@ public class SceneData
 			SceneInfo temp=new SceneInfo();
 			temp.resetInfo(data[i]);
 			// Keyed by id; a repeated id throws on Add.
-			drop.Add(int.Parse(data[i]["id"].ToString()),temp);
+			scene.Add(int.Parse(data[i]["id"].ToString()),temp);
 		}
 
 	}
@@ -73,8 +73,8 @@ public class SceneData
 	/// </summary>
 	public SceneInfo getSceneInfoForID(int id){
 		SceneInfo info=new SceneInfo();
-		if(drop.TryGetValue(id,out info)){
-			info=drop[id];
+		if(scene.TryGetValue(id,out info)){
+			info=scene[id];
 			return info;
 		}
         return null;

@@ -33,7 +33,7 @@ public class SkillInfo{
 }
 
 public class SkillData{
-	public Dictionary<int,SkillInfo> drop=new Dictionary<int, SkillInfo>();
+	public Dictionary<int,SkillInfo> skill=new Dictionary<int, SkillInfo>();
 
 	public void resetInfo(JsonData data){
 
@@ -42,7 +42,7 @@ public class SkillData{
 			SkillInfo temp=new SkillInfo();
 			temp.resetInfo(data[i]);
 			// Skills are keyed by the "skill" column, not by a separate id.
-			drop.Add(int.Parse(data[i]["skill"].ToString()),temp);
+			skill.Add(int.Parse(data[i]["skill"].ToString()),temp);
 		}
 		
 	}
@@ -52,8 +52,8 @@ public class SkillData{
 	/// </summary>
 	public SkillInfo getSkillInfoForID(int id){
 		SkillInfo info=new SkillInfo();
-		if(drop.TryGetValue(id,out info)){
-			info=drop[id];
+		if(skill.TryGetValue(id,out info)){
+			info=skill[id];
 			return info;
 		}
         return null;

@@ -166,7 +166,7 @@ public class UserHeroInfo{
 }
 
 public class UserHeroData{
-	public Dictionary<int,UserHeroInfo> drop=new Dictionary<int, UserHeroInfo>();
+	public Dictionary<int,UserHeroInfo> userHero=new Dictionary<int, UserHeroInfo>();
 
 	//排序后的玩家hero
 	public List<UserHeroInfo> heroPai=new List<UserHeroInfo>();
@@ -176,7 +176,7 @@ public class UserHeroData{
 		for(int i=0;i<length;i++){
 			UserHeroInfo temp=new UserHeroInfo();
 			temp.resetInfo(data[i]);
-			drop.Add(int.Parse(data[i]["hero"].ToString()),temp);
+			userHero.Add(int.Parse(data[i]["hero"].ToString()),temp);
 		}
 		
 	}
@@ -189,7 +189,7 @@ public class UserHeroData{
 	public void YiJianHero(){
 		//一健布阵（带血排序） 
 		List<UserHeroInfo> paiXuHeros = new List<UserHeroInfo>();
-		foreach (UserHeroInfo item in drop.Values)
+		foreach (UserHeroInfo item in userHero.Values)
 		{
 			if (item.hp == 0) { continue; }
 			bool temp = false;
@@ -261,7 +261,7 @@ public class UserHeroData{
 		}
 		int zhenCount=heroPai.Count;
 		bool temp=false;
-		foreach(UserHeroInfo item in drop.Values){
+		foreach(UserHeroInfo item in userHero.Values){
 			temp=false;
 			for(int i=0;i<length;i++){
 				if(item==getUserHeroInfoForHero(int.Parse(GameInfo.userGameInfo.matrix[i]))){
@@ -297,8 +297,8 @@ public class UserHeroData{
 
 	public UserHeroInfo getUserHeroInfoForHero(int id){
 		UserHeroInfo info=new UserHeroInfo();
-		if(drop.TryGetValue(id,out info)){
-			info=drop[id];
+		if(userHero.TryGetValue(id,out info)){
+			info=userHero[id];
 			return info;
 		}
 		return null;

@@ -19,7 +19,7 @@ public class ZBQHInfo
 
 public class ZBQHData
 {
-	public Dictionary<int,ZBQHInfo> drop=new Dictionary<int,ZBQHInfo>();
+	public Dictionary<int,ZBQHInfo> zbqh=new Dictionary<int,ZBQHInfo>();
 
 	public void resetInfo(JsonData data){
 		int length=data.Count;
@@ -27,7 +27,7 @@ public class ZBQHData
 			ZBQHInfo temp=new ZBQHInfo();
 			temp.resetInfo(data[i]);
 			// Keyed by lv; a repeated lv throws on Add.
-			drop.Add(int.Parse(data[i]["lv"].ToString()),temp);
+			zbqh.Add(int.Parse(data[i]["lv"].ToString()),temp);
 		}
 
 
@@ -38,8 +38,8 @@ public class ZBQHData
 	/// </summary>
 	public ZBQHInfo getZBQHInfoForID(int id){
 		ZBQHInfo info=new ZBQHInfo();
-		if(drop.TryGetValue(id,out info)){
-			info=drop[id];
+		if(zbqh.TryGetValue(id,out info)){
+			info=zbqh[id];
 			return info;
 		}
         return null;

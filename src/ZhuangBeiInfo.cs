@@ -51,7 +51,7 @@ public class ZhuangBeiInfo
 
 public class ZhuangBeiData
 {
-    public Dictionary<int, ZhuangBeiInfo> drop = new Dictionary<int, ZhuangBeiInfo>();
+    public Dictionary<int, ZhuangBeiInfo> zhuangBei = new Dictionary<int, ZhuangBeiInfo>();
 
     public void resetInfo(JsonData data)
     {
@@ -62,7 +62,7 @@ public class ZhuangBeiData
             ZhuangBeiInfo temp = new ZhuangBeiInfo();
             temp.resetInfo(data[i]);
             // Keyed by ID; player gear resolves ZBId through getZBInfoForID.
-            drop.Add(int.Parse(data[i]["ID"].ToString()), temp);
+            zhuangBei.Add(int.Parse(data[i]["ID"].ToString()), temp);
         }
 
     }
@@ -73,9 +73,9 @@ public class ZhuangBeiData
     public ZhuangBeiInfo getZBInfoForID(int id)
     {
         ZhuangBeiInfo info = new ZhuangBeiInfo();
-        if (drop.TryGetValue(id, out info))
+        if (zhuangBei.TryGetValue(id, out info))
         {
-            info = drop[id];
+            info = zhuangBei[id];
             return info;
         }
         return null;

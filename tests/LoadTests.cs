@@ -15,7 +15,7 @@ public class LoadTests : GameTest
         Assert.NotNull(GameConfigure.sceneData.getSceneInfoForID(81007));
         Assert.Equal(new[] { "2001", "2002" }, GameConfigure.jiHeData.getJiHeInfoForID(90001).diRens);
         Assert.NotNull(GameConfigure.dropData.getDropInfoForID(1000101));
-        Assert.Equal(50, GameConfigure.levelData.drop.Count);
+        Assert.Equal(50, GameConfigure.levelData.level.Count);
         for (int lv = 1; lv <= 51; lv++) Assert.NotNull(GameConfigure.zbqhData.getZBQHInfoForID(lv));
         Assert.Equal("七星刀", GameConfigure.zhuangBeiData.getZBInfoForID(110013).name);
         for (int id = 800001; id <= 800005; id++) Assert.NotNull(GameConfigure.itemData.getItemInfoForID(id));

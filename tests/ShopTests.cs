@@ -278,7 +278,7 @@ public class ShopTests : GameTest
 
         Assert.Equal(gear, GearIds());
         if (hero != 0) Assert.NotNull(UserConfigure.userHeroData.getUserHeroInfoForHero(hero));
-        Assert.Equal(hero == 0 ? 1 : 2, UserConfigure.userHeroData.drop.Count);
+        Assert.Equal(hero == 0 ? 1 : 2, UserConfigure.userHeroData.userHero.Count);
     }
 
     [Fact]
