@@ -30,7 +30,7 @@ public class BuffData
     /// <summary>
     /// Returns null when the id is absent, so callers must check before use.
     /// </summary>
-    public BuffInfo getSceneInfoForID(int id)
+    public BuffInfo getBuffInfoForID(int id)
     {
         BuffInfo bufflInfo = null;
         if (buff.TryGetValue(id, out bufflInfo))

@@ -32,7 +32,7 @@ public class GiftData
         }
     }
 
-    public GiftInfo getSceneInfoForID(int id)
+    public GiftInfo getGiftInfoForID(int id)
     {
         GiftInfo giftInfo = null;
         if (gift.TryGetValue(id, out giftInfo))

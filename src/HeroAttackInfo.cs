@@ -142,11 +142,11 @@ public class HeroAttackInfo : MonoBehaviour {
 		BuffInfo _buff;
 		if(animId == 2)
 		{
-			_buff = GameConfigure.buffData.getSceneInfoForID(puGong.buff);
+			_buff = GameConfigure.buffData.getBuffInfoForID(puGong.buff);
 		}
 		else
 		{
-			_buff = GameConfigure.buffData.getSceneInfoForID(skill.buff);
+			_buff = GameConfigure.buffData.getBuffInfoForID(skill.buff);
 		}
 		
 		// Buffs with shengXiao 0 roll before moving; shengXiao 1 rolls after the hit in Attack.
@@ -212,7 +212,7 @@ public class HeroAttackInfo : MonoBehaviour {
 			BuffInfo _buff;
 			if(animId == 2)
 			{
-				_buff = GameConfigure.buffData.getSceneInfoForID(puGong.buff);
+				_buff = GameConfigure.buffData.getBuffInfoForID(puGong.buff);
 				// Damage is attack plus attack buff minus the target's defence plus defence buff;
 				// skills scale attack by jiNengShangHai percent first. Example: attack 200, 150%
 				// skill, defence 80 gives 300 - 80 = 220.
@@ -220,7 +220,7 @@ public class HeroAttackInfo : MonoBehaviour {
 			}
 			else
 			{
-				_buff = GameConfigure.buffData.getSceneInfoForID(skill.buff);
+				_buff = GameConfigure.buffData.getBuffInfoForID(skill.buff);
 				shang = attack * skill.jiNengShangHai / 100 + buffAttack - (target.GetComponent<HeroAttackInfo>().fangYu + target.GetComponent<HeroAttackInfo>().buffFang);
 			}
 			// Every hit deals at least 1.

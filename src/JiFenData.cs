@@ -29,7 +29,7 @@ public class JiFenData
     /// <summary>
     /// Returns null when the id is absent.
     /// </summary>
-    public JiFenInfo getSceneInfoForID(int id)
+    public JiFenInfo getJiFenInfoForID(int id)
     {
         JiFenInfo jiFenInfo = null;
         if (jiFen.TryGetValue(id, out jiFenInfo))

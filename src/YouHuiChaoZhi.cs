@@ -30,7 +30,7 @@ public class YouHuiChaoZhi : MonoBehaviour {
 		for(int a=0;a<typeZBs.Length;a++){
 			typeZBs[a].gameObject.SetActive(false);
 		}
-		GiftInfo info = GameConfigure.giftData.getSceneInfoForID(GameInfo.yhczlbID);
+		GiftInfo info = GameConfigure.giftData.getGiftInfoForID(GameInfo.yhczlbID);
 		// gifttype is 1-based and indexes typeZBs, so typeZBs needs an entry for every type.
 		typeZBs[info.gifttype-1].gameObject.SetActive(true);
 		typeZBs[info.gifttype-1].setInfo(info);

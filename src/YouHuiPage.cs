@@ -118,7 +118,7 @@ public class YouHuiPage : MonoBehaviour {
 			return addEscEnterBtn();
 		}
 		if(btns.currentNum==0){
-			giftInfo=GameConfigure.giftData.getSceneInfoForID(GameInfo.yhczlbID);
+			giftInfo=GameConfigure.giftData.getGiftInfoForID(GameInfo.yhczlbID);
 			ItemsInfo item = GameInfo.getItemInfoForKey(czlbKey);
 			currentKey=czlbKey;
 			// With enough YunBi, a confirmation box is shown. Otherwise the external pay flow runs

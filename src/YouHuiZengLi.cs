@@ -23,7 +23,7 @@ public class YouHuiZengLi : MonoBehaviour {
 
     private void setInfo()
     {
-        jifenInfo = GameConfigure.jiFenData.getSceneInfoForID(GameInfo.JiFenLingQu);
+        jifenInfo = GameConfigure.jiFenData.getJiFenInfoForID(GameInfo.JiFenLingQu);
         text.text = "当前" + GameInfo.yuanBaoJF + "/" + jifenInfo.jifen;
         getGlod.text = jifenInfo.giftyuanbao + "";
         // Fraction of the threshold reached, e.g. 150 points against a threshold of 200 gives

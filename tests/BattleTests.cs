@@ -209,8 +209,8 @@ public class BattleTests : GameTest
     public void AHitDealsAttackAndBuffsMinusDefenceAndBuffsAndAtLeastOne(string zone, int defence, int heroBuff, int enemyBuff, int hpLeft)
     {
         Fight(99, () => GameConfigure.diRenData.getDiRenInfoForID(2001).fangYu = defence);
-        if (heroBuff != 0) battle.army.setBuff(GameConfigure.buffData.getSceneInfoForID(heroBuff), 0);
-        if (enemyBuff != 0) battle.enemy.setBuff(GameConfigure.buffData.getSceneInfoForID(enemyBuff), 0);
+        if (heroBuff != 0) battle.army.setBuff(GameConfigure.buffData.getBuffInfoForID(heroBuff), 0);
+        if (enemyBuff != 0) battle.enemy.setBuff(GameConfigure.buffData.getBuffInfoForID(enemyBuff), 0);
 
         Strike(battle.attackCon, zone);
         RunUntil(() => battle.army.isAttackOver);
@@ -265,8 +265,8 @@ public class BattleTests : GameTest
         LoadJsonInfo.LoadJson();
         HeroAttackInfo unit = Build.Add<HeroAttackInfo>(Build.Obj("unit"));
         unit.setInfo(GameConfigure.diRenData.getDiRenInfoForID(2001));
-        unit.setBuff(GameConfigure.buffData.getSceneInfoForID(5002), 60);   // defence -30%
-        unit.setBuff(GameConfigure.buffData.getSceneInfoForID(5005), 60);   // attack +20%
+        unit.setBuff(GameConfigure.buffData.getBuffInfoForID(5002), 60);   // defence -30%
+        unit.setBuff(GameConfigure.buffData.getBuffInfoForID(5005), 60);   // attack +20%
 
         Assert.Equal(0, unit.buffFang);
         Assert.Equal(14, unit.buffAttack);
@@ -280,7 +280,7 @@ public class BattleTests : GameTest
         LoadJsonInfo.LoadJson();
         HeroAttackInfo unit = Build.Add<HeroAttackInfo>(Build.Obj("unit"));
         unit.setInfo(GameConfigure.diRenData.getDiRenInfoForID(2001));
-        unit.setBuff(GameConfigure.buffData.getSceneInfoForID(buffId), 60);
+        unit.setBuff(GameConfigure.buffData.getBuffInfoForID(buffId), 60);
 
         for (int turn = 0; turn < 3; turn++)
         {

@@ -20,7 +20,7 @@ public class LoadTests : GameTest
         Assert.Equal("七星刀", GameConfigure.zhuangBeiData.getZBInfoForID(110013).name);
         for (int id = 800001; id <= 800005; id++) Assert.NotNull(GameConfigure.itemData.getItemInfoForID(id));
         Assert.NotEmpty(GameConfigure.cjData.shiLian);
-        Assert.NotNull(GameConfigure.jiFenData.getSceneInfoForID(1));
+        Assert.NotNull(GameConfigure.jiFenData.getJiFenInfoForID(1));
         Assert.NotEmpty(GameConfigure.giftData.alb);
         Assert.NotNull(GameConfigure.yinXiaoData.getYinXiaoInfoForID(map.musicID));
     }
