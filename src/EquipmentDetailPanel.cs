@@ -36,7 +36,7 @@ public class EquipmentDetailPanel : MonoBehaviour {
             return;
         }
 
-        UserZBInfo info = UserConfigure.userZBData.getUserZBInfoForHero(id);
+        UserZBInfo info = UserConfigure.userZBData.getUserZBInfoForID(id);
         Name.text = GameInfo.ziColor(info.ZBId.name + "  LV." + info.dengJi, info.ZBId.pinZhi);
         jianJie.text = info.ZBId.tips;
         int glod = GameInfo.getZBJiaGe(info);

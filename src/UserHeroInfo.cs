@@ -52,7 +52,7 @@ public class UserHeroInfo{
 		for(int i=0;i<zb.Length;i++){
 			if(zb[i]!="0"){
 				// A gear id that is not in the player's gear returns null and this line throws.
-				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(zb[i]));
+				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForID(int.Parse(zb[i]));
 				allHp+=temp.ZBId.hp+(temp.dengJi-1)*temp.ZBId.chengZhangXueLiang;
 			}
 		}
@@ -63,7 +63,7 @@ public class UserHeroInfo{
 		int allHp=0;
 		for(int i=0;i<zb.Length;i++){
 			if(zb[i]!="0"){
-				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(zb[i]));
+				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForID(int.Parse(zb[i]));
 				allHp+=temp.ZBId.hp+(temp.dengJi-1)*temp.ZBId.chengZhangXueLiang;
 			}
 		}
@@ -75,7 +75,7 @@ public class UserHeroInfo{
 		int allFangYu=hero.fangYu+(dengJi-1)*hero.chengZhangFangYu;
 		for(int i=0;i<zb.Length;i++){
 			if(zb[i]!="0"){
-				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(zb[i]));
+				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForID(int.Parse(zb[i]));
 				allFangYu+=temp.ZBId.fangYu+(temp.dengJi-1)*temp.ZBId.chengZhangFangYu;
 			}
 		}
@@ -86,7 +86,7 @@ public class UserHeroInfo{
 		int allFangYu=0;
 		for(int i=0;i<zb.Length;i++){
 			if(zb[i]!="0"){
-				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(zb[i]));
+				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForID(int.Parse(zb[i]));
 				allFangYu+=temp.ZBId.fangYu+(temp.dengJi-1)*temp.ZBId.chengZhangFangYu;
 			}
 		}
@@ -98,7 +98,7 @@ public class UserHeroInfo{
 		int allGongJi=hero.gongJi+(dengJi-1)*hero.chengZhangGongJi;
 		for(int i=0;i<zb.Length;i++){
 			if(zb[i]!="0"){
-				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(zb[i]));
+				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForID(int.Parse(zb[i]));
 				allGongJi+=temp.ZBId.gongJi+(temp.dengJi-1)*temp.ZBId.chengZhangGongJi;
 			}
 		}
@@ -109,7 +109,7 @@ public class UserHeroInfo{
 		int allGongJi=0;
 		for(int i=0;i<zb.Length;i++){
 			if(zb[i]!="0"){
-				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(zb[i]));
+				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForID(int.Parse(zb[i]));
 				allGongJi+=temp.ZBId.gongJi+(temp.dengJi-1)*temp.ZBId.chengZhangGongJi;
 			}
 		}
@@ -124,7 +124,7 @@ public class UserHeroInfo{
 		int allJianSu=hero.zhiZhenSuDu;
 		for(int i=0;i<zb.Length;i++){
 			if(zb[i]!="0"){
-				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(zb[i]));
+				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForID(int.Parse(zb[i]));
 				allJianSu-=temp.ZBId.zhiZhen;
 			}
 		}
@@ -141,7 +141,7 @@ public class UserHeroInfo{
 		int allJianSu=0;
 		for(int i=0;i<zb.Length;i++){
 			if(zb[i]!="0"){
-				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(zb[i]));
+				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForID(int.Parse(zb[i]));
 				allJianSu+=temp.ZBId.zhiZhen;
 			}
 		}
@@ -156,7 +156,7 @@ public class UserHeroInfo{
 		int allHongJia=0;
 		for(int i=0;i<zb.Length;i++){
 			if(zb[i]!="0"){
-				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(zb[i]));
+				UserZBInfo temp=UserConfigure.userZBData.getUserZBInfoForID(int.Parse(zb[i]));
 				allHongJia+=temp.ZBId.hongZengJia;
 			}
 		}

@@ -38,7 +38,7 @@ public class UserZBData
     /// <summary>
     /// Looks up by player gear id, not by table id; returns null if it is absent.
     /// </summary>
-    public UserZBInfo getUserZBInfoForHero(int id)
+    public UserZBInfo getUserZBInfoForID(int id)
     {
         UserZBInfo info = new UserZBInfo();
         if (ZB.TryGetValue(id, out info))
@@ -57,7 +57,7 @@ public class UserZBData
     {
         for (int i = 1; i < ZB.Count + 1; i++)
         {
-            if (getUserZBInfoForHero(i) == null)
+            if (getUserZBInfoForID(i) == null)
             {
                 return i;
             }

@@ -285,7 +285,7 @@ public class ZhuangBeiPage : MonoBehaviour
             // hero.
             if (heroInfo.zb[userZBInfo.ZBId.buWei - 1] != "0")
             {
-                UserZBInfo oldUserZBInfo = UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(heroInfo.zb[userZBInfo.ZBId.buWei - 1]));
+                UserZBInfo oldUserZBInfo = UserConfigure.userZBData.getUserZBInfoForID(int.Parse(heroInfo.zb[userZBInfo.ZBId.buWei - 1]));
                 oldUserZBInfo.jueSe = 0;
             }
             heroInfo.zb[userZBInfo.ZBId.buWei - 1] = userZBInfo.id + "";
@@ -311,7 +311,7 @@ public class ZhuangBeiPage : MonoBehaviour
         {
             if (heroInfo.zb[i] != "0")
             {
-                UserZBInfo userZBInfo = UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(heroInfo.zb[i]));
+                UserZBInfo userZBInfo = UserConfigure.userZBData.getUserZBInfoForID(int.Parse(heroInfo.zb[i]));
                 userZBInfo.jueSe = 0;
             }
             heroInfo.zb[i] = "0";

@@ -10,7 +10,7 @@ public class ZhuangBeiRWXS : MonoBehaviour {
 	public void setInfo (UserHeroInfo user){
 		for(int i=0;i<user.zb.Length;i++){
 			if(user.zb[i] != "0"){
-				UserZBInfo uz = UserConfigure.userZBData.getUserZBInfoForHero(int.Parse(user.zb[i]));
+				UserZBInfo uz = UserConfigure.userZBData.getUserZBInfoForID(int.Parse(user.zb[i]));
 				touXiang[i].loadIconInfo(uz);
 			}else{
 				touXiang[i].loadIconInfo();

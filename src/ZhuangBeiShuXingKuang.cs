@@ -13,7 +13,7 @@ public class ZhuangBeiShuXingKuang : MonoBehaviour {
 	}
 	public void setInfo(int weiZhi,UserZBInfo uzbi){
 		UserHeroInfo uhi = UserConfigure.userHeroData.heroPai [page.currentHero];
-		UserZBInfo cuzbi = UserConfigure.userZBData.getUserZBInfoForHero (int.Parse(uhi.zb [uzbi.ZBId.buWei - 1]));
+		UserZBInfo cuzbi = UserConfigure.userZBData.getUserZBInfoForID (int.Parse(uhi.zb [uzbi.ZBId.buWei - 1]));
 		if (weiZhi > 2) {
 			transform.localPosition = new Vector3 ((weiZhi - 3)*140-80,-54,0);
 		} else {

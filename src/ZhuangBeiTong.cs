@@ -13,7 +13,7 @@ public class ZhuangBeiTong : MonoBehaviour {
 	public void setInfo(int id){
 		// Looks up the user record by id and shows the wearer's portrait only when jueSe is
 		// nonzero.
-		UserZBInfo zb = UserConfigure.userZBData.getUserZBInfoForHero(id);
+		UserZBInfo zb = UserConfigure.userZBData.getUserZBInfoForID(id);
 		touPic.gameObject.SetActive(false);
 		if(zb.jueSe!=0){
 			touPic.gameObject.SetActive(true);
