@@ -613,7 +613,7 @@ public class GameInfo
     {
         int num = Random.Range(0,GameConfigure.giftData.gift.Count);
 
-        GiftInfo info = GameConfigure.giftData.alb[num];
+        GiftInfo info = GameConfigure.giftData.allLiBao[num];
 
         // Gift types 1 and 3 whose first item is a hero the player already owns are rejected, and
         // the method retries recursively. If every gift is rejected, it never ends.

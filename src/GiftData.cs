@@ -8,14 +8,14 @@ public class GiftData
     // key id value GiftInfo
     public Dictionary<int, GiftInfo> gift = new Dictionary<int, GiftInfo>();
 
-    public List<GiftInfo> alb = new List<GiftInfo>();
+    public List<GiftInfo> allLiBao = new List<GiftInfo>();
 
     public GiftData()
     { }
 
     /// <summary>
-    /// Each row goes into both the id map and alb, keeping load order for index access. A duplicate
-    /// id throws before alb is appended.
+    /// Each row goes into both the id map and allLiBao, keeping load order for index access. A duplicate
+    /// id throws before allLiBao is appended.
     /// </summary>
     public void resetInfo(JsonData data)
     {
@@ -27,7 +27,7 @@ public class GiftData
 
             gift.Add(int.Parse(data[i]["id"].ToString()), info);
 
-            alb.Add(info);
+            allLiBao.Add(info);
             
         }
     }

@@ -21,7 +21,7 @@ public class LoadTests : GameTest
         for (int id = 800001; id <= 800005; id++) Assert.NotNull(GameConfigure.itemData.getItemInfoForID(id));
         Assert.NotEmpty(GameConfigure.cjData.shiLian);
         Assert.NotNull(GameConfigure.jiFenData.getJiFenInfoForID(1));
-        Assert.NotEmpty(GameConfigure.giftData.alb);
+        Assert.NotEmpty(GameConfigure.giftData.allLiBao);
         Assert.NotNull(GameConfigure.yinXiaoData.getYinXiaoInfoForID(map.musicID));
     }
 
