@@ -109,7 +109,7 @@ public class HuiFuHeros : MonoBehaviour {
             moveObj();
         }
     }
-    public void liveThis()
+    public void liKaiThis()
     {
         heros[currentHero].liKai();
     }

@@ -75,7 +75,7 @@ public class HuiFuPage : MonoBehaviour {
                 }
                 else if (currentLie == 1)
                 {
-                    heros.liveThis();
+                    heros.liKaiThis();
                     yaoPins.xuanZhong();
                     retKuang.SetActive(false);
                 }
@@ -93,7 +93,7 @@ public class HuiFuPage : MonoBehaviour {
                 }
                 if (currentLie == 1)
                 {
-                    heros.liveThis();
+                    heros.liKaiThis();
                     yaoPins.xuanZhong();
                 }
                 else if (currentLie == 2)

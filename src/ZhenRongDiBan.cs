@@ -18,7 +18,7 @@ public class ZhenRongDiBan : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
     {
-        liveThis();
+        liKaiThis();
     }
     /// <summary>
     /// Rebuilds the candidate row for the slot zhenNum; only up to three cards are created here,
@@ -176,7 +176,7 @@ public class ZhenRongDiBan : MonoBehaviour {
             kuang.transform.localPosition = zhenHeros[currentHero].transform.localPosition;
         }
     }
-    public void liveThis()
+    public void liKaiThis()
     {
         kuang.SetActive(false);
     }

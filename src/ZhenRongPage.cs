@@ -110,7 +110,7 @@ public class ZhenRongPage : MonoBehaviour
                 }
                 if (currentHang == 0)
                 {
-                    diBan.liveThis();
+                    diBan.liKaiThis();
                 }
                 if (currentHang == 1)
                 {
@@ -127,7 +127,7 @@ public class ZhenRongPage : MonoBehaviour
                 }
                 else if (currentHang == 2)
                 {
-                    diBan.liveThis();
+                    diBan.liKaiThis();
                     KuaiJieBtns.kuang.SetActive(true);
                     KuaiJieBtns.setCurrentNum(0);
                 }
@@ -141,7 +141,7 @@ public class ZhenRongPage : MonoBehaviour
                 }
                 if (currentHang == 0)
                 {
-                    diBan.liveThis();
+                    diBan.liKaiThis();
                     huangKuang.SetActive(true);
                 }
                 if (currentHang == 1)
@@ -157,7 +157,7 @@ public class ZhenRongPage : MonoBehaviour
                 }
                 else if (currentHang == 2)
                 {
-                    diBan.liveThis();
+                    diBan.liKaiThis();
                 }
                 break;
 		}

@@ -48,7 +48,7 @@ public class ZhuangBeiRWDB : MonoBehaviour {
 		}
 	}
 
-	public void liveThis (){
+	public void liKaiThis (){
 		kuang.SetActive (false);
 	}
 
