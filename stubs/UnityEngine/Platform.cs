@@ -15,15 +15,15 @@ namespace UnityEngine
         internal const string Setting = "PLAYER_PREFS_FILE";
         static Dictionary<string, JsonElement> data;
 
-        static string File_ { get { return Environment.GetEnvironmentVariable(Setting) ?? "playerprefs.json"; } }
+        static string SaveFile { get { return Environment.GetEnvironmentVariable(Setting) ?? "playerprefs.json"; } }
 
         static Dictionary<string, JsonElement> Data
         {
             get
             {
                 if (data == null)
-                    data = File.Exists(File_)
-                        ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(File_))
+                    data = File.Exists(SaveFile)
+                        ? JsonSerializer.Deserialize<Dictionary<string, JsonElement>>(File.ReadAllText(SaveFile))
                         : new Dictionary<string, JsonElement>();
                 return data;
             }
@@ -49,7 +49,7 @@ namespace UnityEngine
         public static void SetString(string key, string value) { Data[key] = JsonSerializer.SerializeToElement(value); }
         public static void Save()
         {
-            File.WriteAllText(File_, JsonSerializer.Serialize(Data, new JsonSerializerOptions { WriteIndented = true, Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping }));
+            File.WriteAllText(SaveFile, JsonSerializer.Serialize(Data, new JsonSerializerOptions { WriteIndented = true, Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping }));
         }
     }
 
