@@ -145,7 +145,7 @@ public class HomeScene : Windows {
 			dl7rObj.transform.localScale = Vector3.one;
 			dl7r = dl7rObj.GetComponent<BtnChangeTool>();
 			int currentNum = user7LiBao%7;
-			dl7r.setCurrentNum((currentNum));
+			dl7r.setCurrentNum(currentNum);
 			for(int i = 0; i < 7; i++)
 			{
 				if(i < currentNum)

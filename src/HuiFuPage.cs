@@ -228,7 +228,7 @@ public class HuiFuPage : MonoBehaviour {
         if (buyYao.gameObject.activeSelf)
         {
             buyYao.gameObject.SetActive(false);
-            return 0; ;
+            return 0;
         }
         if (ksBuy != null)
         {
