@@ -110,7 +110,7 @@ public class ArmyInfoView : MonoBehaviour {
     /// </summary>
     public void MaoZi(string zi, Color color)
     {
-        GameObject piao = GameObject.Instantiate(piaoZi) as GameObject;
+        GameObject piao = GameObject.Instantiate(piaoZi);
         piao.transform.parent = createTanZi;
         piao.transform.localPosition = Vector3.zero;
         piao.transform.localScale = Vector3.one;

@@ -104,7 +104,7 @@ public class DangPuZBL : MonoBehaviour {
         }
         for (int i = 0; i < n; i++)
         {
-            GameObject obj = Instantiate(ItemPrefab) as GameObject;
+            GameObject obj = Instantiate(ItemPrefab);
             obj.transform.parent = Container;
             obj.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
             // Column 0 sits at x=-264 and row 0 at y=132; e.g. i=7 goes to (-0, 0).
@@ -133,7 +133,7 @@ public class DangPuZBL : MonoBehaviour {
         }
         for (int i = 0; i < num; i++)
         {
-            GameObject obj = Instantiate(ItemPrefab) as GameObject;
+            GameObject obj = Instantiate(ItemPrefab);
             obj.transform.parent = Container;
             obj.transform.localScale = new Vector3(0.9f, 0.9f, 0.9f);
             obj.transform.localPosition = new Vector3((oldNum + i) % 5 * 132 - 264, 132 - (oldNum + i) / 5 * 132, 0);

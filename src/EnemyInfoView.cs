@@ -101,7 +101,7 @@ public class EnemyInfoView : MonoBehaviour {
     /// <param name="color">颜色</param>
     public void ShowFloatingText(string zi, Color color)
     {
-        GameObject piao = Instantiate(FloatingTextPrefab) as GameObject;
+        GameObject piao = Instantiate(FloatingTextPrefab);
         piao.transform.parent = createTanZi;
         piao.transform.localPosition = Vector3.zero;
         piao.transform.localScale = Vector3.one;

@@ -559,7 +559,7 @@ public class GameInfo
         // transform, so the local position and scale are reset afterwards.
         GameObject g = Resources.Load(PathAllStatic.tanChuPath + "TanKuang", typeof(GameObject)) as GameObject;
 
-        GameObject tk = Object.Instantiate(g) as GameObject;
+        GameObject tk = Object.Instantiate(g);
 
         tk.transform.parent = parent;
 
@@ -576,7 +576,7 @@ public class GameInfo
     {
         GameObject g = Resources.Load(PathAllStatic.tanChuPath + "ADTiShi", typeof(GameObject)) as GameObject;
 
-        GameObject tk = Object.Instantiate(g) as GameObject;
+        GameObject tk = Object.Instantiate(g);
 
         tk.transform.parent = parent;
 

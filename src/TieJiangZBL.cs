@@ -69,7 +69,7 @@ public class TieJiangZBL : MonoBehaviour {
 		// At most 15 cells, three rows, are created up front. The rest are added by newHang.
 		if(num>=15)num=15;
 		for(int i=0;i<num;i++){
-			GameObject ob = Instantiate(itemPrefab) as GameObject;
+			GameObject ob = Instantiate(itemPrefab);
 			ob.transform.parent=listRoot;
 			ob.transform.localScale=new Vector3(0.9f,0.9f,0.9f);
 			// Cells are 132 apart horizontally and vertically, for example i=7 is at (-0,0).
@@ -93,7 +93,7 @@ public class TieJiangZBL : MonoBehaviour {
 			addNum=UserConfigure.userZBData.ZB.Count-num;
 		}
 		for(int i=0;i<addNum;i++){
-			GameObject ob = Instantiate(itemPrefab) as GameObject;
+			GameObject ob = Instantiate(itemPrefab);
 			ob.transform.parent=listRoot;
 			ob.transform.localScale=new Vector3(0.9f,0.9f,0.9f);
 			ob.transform.localPosition=new Vector3(((num+i)%5)*132-264,132-((num+i)/5)*132,0);

@@ -84,7 +84,7 @@ public class YouHuiChaoZhi : MonoBehaviour {
 			Destroy(obj);
 		}
 	    HeroInfo hero = GameConfigure.heroData.getHeroInfoForID(id);
-		obj = Instantiate(Resources.Load(PathAllStatic.hero+hero.tieTu,typeof(GameObject))as GameObject)as GameObject;
+		obj = Instantiate(Resources.Load(PathAllStatic.hero+hero.tieTu,typeof(GameObject))as GameObject);
 		obj.transform.parent=UICamera;
 		obj.transform.localPosition=new Vector3(-6.81f,-1.78f,2f);
 		obj.transform.localScale=new Vector3(0.8f,0.8f,0.8f);

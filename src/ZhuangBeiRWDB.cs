@@ -27,7 +27,7 @@ public class ZhuangBeiRWDB : MonoBehaviour {
 		}
 		for(int i=0;i<num;i++)
 		{
-			GameObject obj = GameObject.Instantiate (heroTou) as GameObject;
+			GameObject obj = GameObject.Instantiate (heroTou);
 			obj.transform.parent = heroAllView;
 			obj.transform.localPosition = new Vector3 (105 * i -419, 7,0);
 			obj.transform.localScale = Vector3.one;
@@ -66,7 +66,7 @@ public class ZhuangBeiRWDB : MonoBehaviour {
 					right.SetActive(false);
 				}
 				if(currentHero == zhenHeros.Count){
-					GameObject obj = GameObject.Instantiate (heroTou) as GameObject;
+					GameObject obj = GameObject.Instantiate (heroTou);
 					obj.transform.parent = heroAllView;
 					obj.transform.localPosition = new Vector3 (105 * currentHero -419, 7,0);
 					obj.transform.localScale = Vector3.one;

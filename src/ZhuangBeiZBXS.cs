@@ -41,7 +41,7 @@ public class ZhuangBeiZBXS : MonoBehaviour {
 			num = 10;
 		wuzi.SetActive (false);
 		for(int i=0;i<num;i++){
-			GameObject obj = GameObject.Instantiate(TJZB) as GameObject;
+			GameObject obj = GameObject.Instantiate(TJZB);
 			obj.transform.parent = zbView;
 			obj.transform.localScale = new Vector3(0.8f,0.8f,0.8f);
 			obj.transform.localPosition = new Vector3(i%5 * 115 - 230, 60 - i/5 *120,0);
@@ -144,7 +144,7 @@ public class ZhuangBeiZBXS : MonoBehaviour {
 			max = UserConfigure.userZBData.ZBPai.Count - num;
 		}
 		for(int i=0;i<max;i++){
-			GameObject obj = GameObject.Instantiate(TJZB) as GameObject;
+			GameObject obj = GameObject.Instantiate(TJZB);
 			obj.transform.parent = zbView;
 			obj.transform.localScale = new Vector3(0.8f,0.8f,0.8f);
 			obj.transform.localPosition = new Vector3((num+i)%5 * 115 - 230, 60 - (num+i)/5 *120,0);
